@@ -1,0 +1,14 @@
+/// <summary>
+/// Attaches to an object but does nothing; Start and Update are empty.
+/// </summary>
+[System.Serializable]
+public class ArmyManScrapt : UnityEngine.MonoBehaviour {
+    public ArmyManScrapt() {
+    }
+
+    public virtual void Start() {
+    }
+
+    public virtual void Update() {
+    }
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Every frame, reparents this object under the static target shared by all instances; a null
+/// target leaves it at the root.
+/// </summary>
+[System.Serializable]
+public class FindParent : UnityEngine.MonoBehaviour {
+    [System.NonSerialized] public static UnityEngine.Transform target;
+    public FindParent() {
+    }
+
+    public virtual void Update() {
+        ((UnityEngine.Component) this).transform.parent = FindParent.target;
+    }
+}

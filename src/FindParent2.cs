@@ -1,0 +1,14 @@
+/// <summary>
+/// Works like FindParent but keeps its own static target, so its objects can follow a different
+/// parent.
+/// </summary>
+[System.Serializable]
+public class FindParent2 : UnityEngine.MonoBehaviour {
+    [System.NonSerialized] public static UnityEngine.Transform target;
+    public FindParent2() {
+    }
+
+    public virtual void Update() {
+        ((UnityEngine.Component) this).transform.parent = FindParent2.target;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HHOZS : MonoBehaviour
+{
+	public HHOZS()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		name = "ZS(Clone)";
+	}
+
+	public virtual void Start()
+	{
+		name = "ZS(Clone)";
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+[System.Serializable]
+public class LANRAVANKeyBindingButton : UnityEngine.MonoBehaviour
+{
+	public int ButtonNumber;
+
+    public virtual void OnMouseDown()
+    {
+        LANRAVANKeyBindings.KeyToChange = this.ButtonNumber;
+    }
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class LANRAVANRandomLoot : MonoBehaviour
+{
+	public int[] Loot;
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

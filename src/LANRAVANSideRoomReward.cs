@@ -1,0 +1,23 @@
+/*
+ * Start picks one of the Reward prefabs at random, creates it at this object's position and
+ * rotation, and parents it under the Storage-tagged object.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class LANRAVANSideRoomReward : MonoBehaviour
+{
+	public GameObject[] Reward;
+	private GameObject II;
+
+	public LANRAVANSideRoomReward()
+	{
+	}
+
+	public virtual void Start()
+	{
+		Transform x = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		II = UnityEngine.Object.Instantiate(Reward[UnityEngine.Random.Range(0, ((global::System.Array)Reward).Length)], ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
+		II.transform.parent = ((Component)x).transform;
+	}
+}

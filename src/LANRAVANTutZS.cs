@@ -1,0 +1,36 @@
+/*
+ * Each press of "t" creates one Enemy prefab here under Storage while fewer than six objects carry
+ * the "Enemy" tag, counted again every frame.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class LANRAVANTutZS : MonoBehaviour
+{
+	public GameObject Enemy;
+	public Transform Storage;
+	private GameObject IO;
+	public GameObject[] Enemys;
+
+	public LANRAVANTutZS()
+	{
+	}
+
+	public virtual void Start()
+	{
+		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+	}
+
+	public virtual void Update()
+	{
+		Enemys = global::UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
+		if (Input.GetKeyDown("t"))
+		{
+			if (((global::System.Array)Enemys).Length < 6)
+			{
+				IO = UnityEngine.Object.Instantiate(Enemy, ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
+				IO.transform.parent = ((Component)Storage).transform;
+			}
+		}
+	}
+}

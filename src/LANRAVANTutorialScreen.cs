@@ -1,0 +1,19 @@
+/*
+ * Keeps this object at Target's position every frame.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class LANRAVANTutorialScreen : MonoBehaviour
+{
+	public Transform Target;
+
+	public LANRAVANTutorialScreen()
+	{
+	}
+
+	public virtual void Update()
+	{
+		((Component)this).transform.position = ((Component)Target).transform.position;
+	}
+}

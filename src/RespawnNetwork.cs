@@ -1,0 +1,33 @@
+/*
+ * Moves the locally owned player to spawn once NetworkHealth flags it dead, then clears the flag
+ * and refills health.
+ */
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class RespawnNetwork : MonoBehaviour
+{
+    public static Transform Player;
+    public Transform spawn;
+    
+    public virtual void Update()
+    {
+        var UseTrue = true;
+        // Player is assigned by NetworkHealth.OnNetworkInstantiate for the locally owned player.
+        if (Player.GetComponent<UnityEngine.NetworkView>().isMine == UseTrue)
+        {
+            if (NetworkHealth.dead == UseTrue)
+            {
+                Player.transform.position = spawn.position;
+                NetworkHealth.health = 100;
+                NetworkHealth.dead = false;
+            }
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartForce : MonoBehaviour {
+
+	public float Force = 500;
+	void Start () {
+		GetComponent<Rigidbody>().AddForce(transform.forward * Force);
+	}
+	
+
+}

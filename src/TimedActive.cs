@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class TimedActive : MonoBehaviour
+{
+	public GameObject Objecty;
+	
+	public float Timez;
+	
+	public bool DestroySelf;
+	
+	public TimedActive()
+	{
+		Timez = 0.25f;
+	}
+	
+	public virtual IEnumerator Start()
+	{
+		bool x = true;
+		yield return new WaitForSeconds(Timez);
+		Objecty.active = true;
+		if (DestroySelf == x)
+			Destroy(gameObject);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class fv : MonoBehaviour
+{
+	public float time;
+
+	private bool First;
+
+	public fv()
+	{
+		time = 1;
+		First = true;
+	}
+
+	public virtual void OnEnable()
+	{
+		if (!First)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+		StartCoroutine_Auto(DestroyIt());
+	}
+
+	public virtual IEnumerator DestroyIt()
+	{
+		bool first = First = false;
+		yield return new WaitForSeconds(time);
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
