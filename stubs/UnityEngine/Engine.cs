@@ -161,7 +161,9 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.Log("Exception in " + target.GetType().Name + "." + name + ": " + e.InnerException);
+                var inner = e.InnerException;
+                Debug.Log("Exception in " + target.GetType().Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message
+                    + (inner.StackTrace ?? "").Split('\n')[0]);
                 return;
             }
             if (result is IEnumerator routine) target.StartCoroutine(routine);
