@@ -51,6 +51,7 @@ public class MathProblem : MonoBehaviour
 		ConsecutiveBeforeYCoord = CurrentXCoord - LowerY;
 		yield return new WaitForSeconds(0.01f);
 		MyNumber = CurrentYCoord - ConsecutiveBeforeYCoord;
+		NewEquation = true;
 	}
 
 	public virtual void Main()

@@ -13,7 +13,7 @@ public class TheAI : MonoBehaviour {
 
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
-		TextBlocks[WordCount] = " "+SolidText;
+		TextBlocks[WordCount] = " "+Text;
 		WordCount=WordCount+1;
 		Text = string.Empty;
 		}

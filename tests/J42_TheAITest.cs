@@ -1,0 +1,24 @@
+using UnityEngine;
+using Xunit;
+
+public class J42_TheAITest
+{
+    [Fact]
+    public void SpaceStoresTheTypedWordAndTheBoxShowsTheJoinedText()
+    {
+        Engine.Reset();
+        var ai = new GameObject("AI").AddComponent<TheAI>();
+        ai.TextBlocks = new[] { "", "", "", "", "", "", "" };
+        foreach (var word in new[] { "hello", "wordx\b" })
+        {
+            Engine.Type(word);
+            Engine.Step();
+            Engine.Press("space");
+            Engine.Step();
+            Engine.Release("space");
+        }
+        Engine.Step();
+        Assert.Equal(2, ai.WordCount);
+        Assert.Contains(" hello word", Engine.Shown);
+    }
+}
