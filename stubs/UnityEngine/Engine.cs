@@ -17,7 +17,7 @@ namespace UnityEngine
         public static readonly List<Texture> Drawn = new List<Texture>();
         public static readonly List<string> Log = new List<string>();
         public static bool QuitRequested;
-        public static int ScreenWidth = 800, ScreenHeight = 600;
+        public static Vector2 Screen = new Vector2(800, 600);
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();

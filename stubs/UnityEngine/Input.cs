@@ -69,8 +69,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return Engine.ScreenWidth; } }
-        public static int height { get { return Engine.ScreenHeight; } }
+        public static int width { get { return (int)Engine.Screen.x; } }
+        public static int height { get { return (int)Engine.Screen.y; } }
     }
 
     public static class Application
