@@ -14,9 +14,9 @@ public class Explode : UnityEngine.MonoBehaviour {
 
     public virtual System.Collections.IEnumerator OnCollisionEnter() {
         // The explosion is placed at the position the object holds after this 0.05 second wait,
-        // not at the moment of contact, and its rotation is read by a runtime property lookup.
+        // not at the moment of contact, and takes the object's own rotation.
         yield return new UnityEngine.WaitForSeconds(0.05f);
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.Explosion, ((UnityEngine.Component) this).transform.position, (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty((object) ((UnityEngine.Component) this).transform, "uni"), "rotation"));
+        UnityEngine.Object.Instantiate((UnityEngine.Object) this.Explosion, ((UnityEngine.Component) this).transform.position, ((UnityEngine.Component) this).transform.rotation);
         UnityEngine.Object.Destroy((UnityEngine.Object) ((UnityEngine.Component) this).gameObject);
     }
 }

@@ -16,8 +16,9 @@ public class networkcam : UnityEngine.MonoBehaviour {
             ((UnityEngine.Behaviour) ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>()).enabled = true;
             ((UnityEngine.Behaviour) x).enabled = true;
         }
-        else
+        else {
             ((UnityEngine.Behaviour) x).enabled = false;
-        ((UnityEngine.Behaviour) ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>()).enabled = false;
+            ((UnityEngine.Behaviour) ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>()).enabled = false;
+        }
     }
 }

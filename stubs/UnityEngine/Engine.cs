@@ -54,6 +54,15 @@ namespace UnityEngine
         public static void MouseAt(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); }
         public static void Click(float x, float y) { MouseAt(x, y); Press("mouse 0"); Input.clickRelease = true; }
 
+        public static Object NetworkInstantiate(NetworkPlayer owner, Object prefab, Vector3 position, Quaternion rotation, int group)
+        {
+            return Network.Make(owner, prefab, position, rotation, group);
+        }
+        public static void Disconnect(NetworkPlayer player)
+        {
+            foreach (var b in Scripts()) if (!b.destroyed) Messages.Call(b, "OnPlayerDisconnected", player);
+        }
+
         public static void Run(float seconds)
         {
             for (double t = 0; t < seconds - 1e-6; t += FrameTime) Step();

@@ -225,6 +225,7 @@ namespace UnityEngine
                     if (type == typeof(Transform) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) continue;
                     f.SetValue(this, Remap(f.GetValue(from), map));
                 }
+            if (this is Behaviour b) b.enabledFlag = ((Behaviour)from).enabledFlag;
         }
 
         internal static object Remap(object value, Dictionary<object, object> map)
