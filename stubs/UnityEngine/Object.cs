@@ -253,7 +253,7 @@ namespace UnityEngine
             {
                 if (enabledFlag == value) return;
                 enabledFlag = value;
-                if (gameObj != null && gameObj.activeInHierarchy) { if (value) Enable(); else Disable(); }
+                if (gameObj != null && gameObj.inScene && gameObj.activeInHierarchy) { if (value) Enable(); else Disable(); }
             }
         }
         internal virtual void Enable() { }
@@ -317,7 +317,14 @@ namespace UnityEngine
             startFrame = Engine.frame;
             waitFor = null;
             waitUntil = double.MinValue;
-            if (owner.destroyed || !routine.MoveNext()) { done = true; owner.coroutines.Remove(this); return; }
+            bool more;
+            try { more = !owner.destroyed && routine.MoveNext(); }
+            catch (Exception e)
+            {
+                Debug.Log("Exception in " + owner.GetType().Name + " coroutine: " + e.GetType().Name + ": " + e.Message);
+                more = false;
+            }
+            if (!more) { done = true; owner.coroutines.Remove(this); return; }
             var current = routine.Current;
             if (current is WaitForSeconds w) waitUntil = Engine.time + w.seconds;
             else if (current is Coroutine c) waitFor = c;
