@@ -181,7 +181,7 @@ namespace UnityEngine
     public static class Random
     {
         internal static System.Random rng = new System.Random(0);
-        public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+        public static int Range(int min, int max) { return max == min ? min : max < min ? min - rng.Next(0, min - max) : rng.Next(min, max); }
         public static float Range(float min, float max) { return min + (max - min) * (rng.Next(0, (1 << 24) + 1) / (float)(1 << 24)); }
         public static float value { get { return Range(0f, 1f); } }
     }
