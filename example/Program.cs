@@ -183,15 +183,17 @@ public static class Dungeon
         keys.KeyBindings = new char[12];
         keys.KeyBindingsFine = "adwefqkzxb".ToCharArray();
 
+        // Before the commands: a loaded run's room (LANRAVANGeneralCommands, LoadingDone) is the one
+        // LANRAVANDoorCommand.Update has chosen for the loaded stage in the same frame.
+        var doors = player.AddComponent<LANRAVANDoorCommand>();
+        doors.BossRoom = Fill(10, i => Asset("BossRoom" + i)); doors.StandardHall = Fill(6, i => Asset("Hall" + i));
+        doors.ShopHall = Fill(6, i => Asset("ShopHall" + i)); doors.CryptoStages = Fill(4, i => Asset("CryptoStage" + i));
+
         var commands = player.AddComponent<LANRAVANGeneralCommands>();
         commands.QuestionMark = Asset("QuestionMark");
         commands.Allies = Fill(4, i => Child(player, "Ally" + i, 0, 0));
         foreach (var ally in commands.Allies) ally.SetActive(false);
         commands.MainFloor = Child(player, "MainFloor", 0, 0);
-
-        var doors = player.AddComponent<LANRAVANDoorCommand>();
-        doors.BossRoom = Fill(10, i => Asset("BossRoom" + i)); doors.StandardHall = Fill(6, i => Asset("Hall" + i));
-        doors.ShopHall = Fill(6, i => Asset("ShopHall" + i)); doors.CryptoStages = Fill(4, i => Asset("CryptoStage" + i));
 
         var loot = player.AddComponent<LANRAVANClosestLoot>();
         loot.Player = player.transform;
