@@ -55,7 +55,7 @@ namespace UnityEngine
         public static bool GetButton(string name) { return buttons[name].Any(GetKey); }
         public static bool GetButtonDown(string name) { return buttons[name].Any(GetKeyDown); }
         public static bool GetButtonUp(string name) { return buttons[name].Any(GetKeyUp); }
-        public static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }
+        internal static bool GetMouseButtonDown(int button) { return GetKeyDown("mouse " + button); }
 
         public static float GetAxis(string name)
         {

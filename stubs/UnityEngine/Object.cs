@@ -57,7 +57,6 @@ namespace UnityEngine
             if (t <= 0) Engine.pendingDestroy.Add(obj);
             else Engine.timedDestroy.Add(new KeyValuePair<double, Object>(Engine.time + t, obj));
         }
-        public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
     }
 
     public sealed class GameObject : Object

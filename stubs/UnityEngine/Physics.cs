@@ -49,7 +49,6 @@ namespace UnityEngine
         public bool isKinematic;
 
         public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
     }
 
     public struct RaycastHit
