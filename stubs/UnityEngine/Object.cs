@@ -154,6 +154,7 @@ namespace UnityEngine
                 foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             var c = (Component)Activator.CreateInstance(type, true);
+            if (c is MonoBehaviour) c.InitSerialized();
             c.gameObj = this;
             components.Add(c);
             if (activeInHierarchy)
@@ -225,6 +226,17 @@ namespace UnityEngine
                     f.SetValue(this, Remap(f.GetValue(from), map));
                 }
             if (this is Behaviour b) b.enabledFlag = ((Behaviour)from).enabledFlag;
+        }
+
+        // Unity's serializer leaves no script array or string null: unset ones start empty.
+        internal void InitSerialized()
+        {
+            foreach (var f in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if ((!f.IsPublic || f.IsNotSerialized) && f.GetCustomAttribute<SerializeField>() == null || f.GetValue(this) != null) continue;
+                if (f.FieldType == typeof(string)) f.SetValue(this, "");
+                else if (f.FieldType.IsArray) f.SetValue(this, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+            }
         }
 
         internal static object Remap(object value, Dictionary<object, object> map)
