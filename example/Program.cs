@@ -108,7 +108,6 @@ public static class Dungeon
         var script = loot.AddComponent<LANRAVANLoot>();
         script.Render = new[] { Drawn(loot, "Costume"), Drawn(loot, "Weapon") };
         script.Textures = Textures("item", 240);
-        script.RandomLoot = new int[0];
         return Engine.Prefab(loot);
     }
     public static GameObject CandyPrefab()
@@ -146,7 +145,6 @@ public static class Dungeon
         c.WeaponSpeed1 = Fill(120, i => 0.1f); c.WeaponSpeed2 = Fill(120, i => 0.2f);
         c.WeaponRange = Fill(120, i => 1.5f); c.WeaponKnockback = Fill(120, i => 3f);
         c.WeaponProperties = new float[6];
-        c.WeaponAnimation = new string[0];
         c.Projectile = Fill(6, i => Arrow(i % 2 == 0 ? 1 : -1));
         c.EnemyHitParticles = Fill(42, i => Asset("HitParticles" + i));
         c.DeathParticles = Asset("DeathParticles");
