@@ -221,19 +221,21 @@ namespace UnityEngine
             for (var type = GetType(); type != typeof(Component) && type != null; type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (this is MonoBehaviour && (!f.IsPublic || f.IsNotSerialized) && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (this is MonoBehaviour && !Serialized(f)) continue;
                     if (type == typeof(Transform) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) continue;
                     f.SetValue(this, Remap(f.GetValue(from), map));
                 }
             if (this is Behaviour b) b.enabledFlag = ((Behaviour)from).enabledFlag;
         }
 
+        static bool Serialized(FieldInfo f) { return f.IsPublic && !f.IsNotSerialized || f.GetCustomAttribute<SerializeField>() != null; }
+
         // Unity's serializer leaves no script array or string null: unset ones start empty.
         internal void InitSerialized()
         {
             foreach (var f in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if ((!f.IsPublic || f.IsNotSerialized) && f.GetCustomAttribute<SerializeField>() == null || f.GetValue(this) != null) continue;
+                if (!Serialized(f) || f.GetValue(this) != null) continue;
                 if (f.FieldType == typeof(string)) f.SetValue(this, "");
                 else if (f.FieldType.IsArray) f.SetValue(this, Array.CreateInstance(f.FieldType.GetElementType(), 0));
             }
