@@ -20,7 +20,6 @@ public class J09_HHOAFAITest
         while (z.Health == health && Time.time < 8)
         {
             Engine.Step();
-            System.Console.WriteLine($"t {Time.time:F2} a {ally.transform.position.x:F2},{ally.transform.position.y:F2} z {z.transform.position.x:F2},{z.transform.position.y:F2}");
         }
         Assert.Equal(health - 8 - LANRAVANDoorCommand.StagesGoneThrough, z.Health);
         Assert.True(z.GetComponent<Rigidbody>().velocity.y > 4, "knocked up");
