@@ -33,5 +33,12 @@ public class J02_PlayerMeleeTest
         Assert.Equal(-3.1f, left.GetComponent<Rigidbody>().velocity.x, 3);
         Assert.Equal(h1 - 12, right.Health, 3);
         Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+
+        // Knocked back, it lands and friction brings it to rest.
+        left.StopWalking = true;
+        Engine.Run(2.5f);
+        float x = left.transform.position.x;
+        Engine.Run(0.5f);
+        Assert.Equal(x, left.transform.position.x);
     }
 }

@@ -8,7 +8,7 @@ public class J20_LANRAVANCandyTest
     {
         Dungeon.Start();
         HHOGUI.Candies = 4;
-        new GameObject("Player").tag = "Player";
+        var player = new GameObject("Player") { tag = "Player" };
         var prefab = Dungeon.CandyPrefab();
         var big = (GameObject)Object.Instantiate(prefab, new Vector3(0.9f, 0, 0), Quaternion.identity);
         big.name = "20";
@@ -26,5 +26,9 @@ public class J20_LANRAVANCandyTest
         Engine.Run(1);
         Assert.Equal(24, HHOGUI.Candies);
         Assert.True(big == null && small != null);
+        player.transform.position = new Vector3(1, 0, 0);
+        Engine.Run(0.5f);
+        Assert.Equal(27, HHOGUI.Candies);
+        Assert.Single(small.GetComponent<AudioSource>().Played);
     }
 }

@@ -215,13 +215,14 @@ namespace UnityEngine
         public void SendMessage(string methodName) { gameObj.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObj.SendMessage(methodName, value); }
 
-        // Copies what Unity would serialise: a script's public fields, a built-in component's state.
+        // Copies what Unity would serialise: a script's public fields, a built-in component's state
+        // (not its readonly lists: a copy starts its own).
         internal virtual void CopyFrom(Component from, Dictionary<object, object> map)
         {
             for (var type = GetType(); type != typeof(Component) && type != null; type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (this is MonoBehaviour && !Serialized(f)) continue;
+                    if (this is MonoBehaviour && !Serialized(f) || f.IsInitOnly) continue;
                     if (type == typeof(Transform) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) continue;
                     f.SetValue(this, Remap(f.GetValue(from), map));
                 }

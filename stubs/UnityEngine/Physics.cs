@@ -142,9 +142,16 @@ namespace UnityEngine
                 if (body.isKinematic) continue;
                 if (body.useGravity) body.velocity += new Vector3(0, -9.81f, 0) * dt;
                 body.transform.position += body.velocity * dt;
+                bool resting = false;
                 foreach (var own in colliders.Where(c => !c.isTrigger && c.attachedRigidbody == body))
                     foreach (var wall in solid)
-                        if (Overlap(own, wall, 0)) PushOut(body, own, wall);
+                        if (Overlap(own, wall, 0)) resting |= PushOut(body, own, wall);
+                // Friction of the default material (0.6) slows a resting body's sideways speed.
+                if (resting)
+                {
+                    float slow = 0.6f * 9.81f * dt;
+                    body.velocity = new Vector3(Slow(body.velocity.x, slow), body.velocity.y, Slow(body.velocity.z, slow));
+                }
             }
             var now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < colliders.Count; i++)
@@ -160,7 +167,10 @@ namespace UnityEngine
             contacts = now;
         }
 
-        static void PushOut(Rigidbody body, Collider own, Collider wall)
+        static float Slow(float v, float by) { return Math.Abs(v) <= by ? 0 : v - Math.Sign(v) * by; }
+
+        // Pushes the body out of the wall; true when it was pushed up, so it rests on the wall.
+        static bool PushOut(Rigidbody body, Collider own, Collider wall)
         {
             Vector3 amin, amax, bmin, bmax;
             own.Box(out amin, out amax);
@@ -179,6 +189,7 @@ namespace UnityEngine
             else { p.z += push; v.z = 0; }
             body.transform.position = p;
             body.velocity = v;
+            return axis == 1 && push > 0;
         }
 
         static void Send(Tuple<Collider, Collider> pair, string phase)
