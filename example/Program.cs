@@ -146,6 +146,8 @@ public static class Dungeon
         c.WeaponRange = Fill(120, i => 1.5f); c.WeaponKnockback = Fill(120, i => 3f);
         c.WeaponProperties = new float[6];
         c.Projectile = Fill(6, i => Arrow(i % 2 == 0 ? 1 : -1));
+        // Magic (2, 3) and type-5 (4, 5) shots fly by themselves.
+        for (int i = 2; i < 6; i++) c.Projectile[i].AddComponent<LANRAVANArrow>().Speed = i % 2 == 0 ? 25 : -25;
         c.EnemyHitParticles = Fill(42, i => Asset("HitParticles" + i));
         c.DeathParticles = Asset("DeathParticles");
         c.Loot = LootPrefab();
@@ -200,10 +202,12 @@ public static class Dungeon
         return c;
     }
 
-    // An arrow flying the way dir points (its x velocity is set by whoever shoots it).
+    // An arrow flying the way dir points (its x velocity is set by whoever shoots it). It is on the
+    // "Ignore Raycast" layer, so the shooter's damage ray passes it.
     public static GameObject Arrow(int dir)
     {
         var arrow = Box(dir > 0 ? "ArrowRight" : "ArrowLeft", 0, 0, 0.5f, 0.1f);
+        arrow.layer = 2;
         arrow.GetComponent<BoxCollider>().isTrigger = true;
         arrow.AddComponent<Rigidbody>().useGravity = false;
         return Engine.Prefab(arrow);

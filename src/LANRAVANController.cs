@@ -559,7 +559,7 @@ public class LANRAVANController : MonoBehaviour
 						HHOGUI.CurrentMana--;
 						StartCoroutine(MagicWeapon());
 					}
-					if (HHOGUI.Arrows > 0 && WeaponProperties[0] == 5 && !Firing)
+					if (HHOGUI.Arrows > 2 && WeaponProperties[0] == 5 && !Firing)
 					{
 						HHOGUI.Arrows -= 3;
 						StartCoroutine(RangedWeapon());
