@@ -55,6 +55,15 @@ public class J58_NetworkDemoTest
         var other = ((Transform)Engine.NetworkInstantiate(peer, p.transform, new Vector3(0, 1, 20), Quaternion.identity, 0)).gameObject;
         Assert.False(other.GetComponent<NetworkView>().isMine || other.GetComponent<Camera>().enabled);
         Assert.True(other.GetComponent<NetworkInterpolatedTransform>().enabled);
+        // A remote state 4 units away: the remote copy glides there, the own copy is not moved.
+        Vector3 from = other.transform.position, mine = me.transform.position;
+        Engine.NetworkState(other, from + new Vector3(4, 0, 0), Quaternion.identity);
+        Engine.NetworkState(me, mine + new Vector3(4, 0, 0), Quaternion.identity);
+        Engine.Step();
+        Assert.InRange(other.transform.position.x - from.x, 0.1f, 3.9f);
+        Engine.Run(1);
+        Assert.Equal(from.x + 4, other.transform.position.x, 2);
+        Assert.Equal(mine, me.transform.position);
 
         Hit(other.transform.position, "Bullet");
         Hit(me.transform.position, "Untagged");

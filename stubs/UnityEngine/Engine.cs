@@ -63,6 +63,16 @@ namespace UnityEngine
             foreach (var b in Scripts()) if (!b.destroyed) Messages.Call(b, "OnPlayerDisconnected", player);
         }
 
+        // A remote peer's state update for its copy: OnSerializeNetworkView to the copy's scripts.
+        public static void NetworkState(GameObject copy, Vector3 position, Quaternion rotation)
+        {
+            foreach (var b in copy.GetComponents<MonoBehaviour>())
+            {
+                var m = b.GetType().GetMethod("OnSerializeNetworkView", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (m != null) m.Invoke(b, new object[] { new BitStream(false, position, rotation), new NetworkMessageInfo() });
+            }
+        }
+
         public static void Run(float seconds)
         {
             for (double t = 0; t < seconds - 1e-6; t += FrameTime) Step();

@@ -1,6 +1,6 @@
 // A plain stand-in for Unity's engine: the legacy network layer (players, network views,
-// Network.Instantiate and its records), with no real peers; the host plays the remote side through
-// Engine.NetworkInstantiate and Engine.Disconnect. Not Unity's code.
+// Network.Instantiate and its records, state streams), with no real peers; the host plays the remote
+// side through Engine.NetworkInstantiate, Engine.Disconnect and Engine.NetworkState. Not Unity's code.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -20,6 +20,22 @@ namespace UnityEngine
     public struct NetworkMessageInfo
     {
         public NetworkPlayer sender;
+    }
+
+    // A state update: writing stores each serialized value, reading replaces it with the next stored one.
+    public class BitStream
+    {
+        readonly Queue<object> values;
+        internal BitStream(bool writing, params object[] state) { isWriting = writing; values = new Queue<object>(state); }
+
+        public bool isWriting { get; private set; }
+        public void Serialize(ref Vector3 value) { Serialize<Vector3>(ref value); }
+        public void Serialize(ref Quaternion value) { Serialize<Quaternion>(ref value); }
+        void Serialize<T>(ref T value)
+        {
+            if (isWriting) values.Enqueue(value);
+            else value = (T)values.Dequeue();
+        }
     }
 
     public class NetworkView : Behaviour
