@@ -1,7 +1,9 @@
 /*
- * Moves the object each frame along inputMoveDirection at walkSpeed. While a short ray down from
- * its middle meets ground (height is the body's, its pivot in the middle), it stands on that ground
- * and inputJump starts a jump at jumpSpeed; off the ground, gravity brings it back down.
+ * Moves the object each frame along inputMoveDirection at walkSpeed, unless a ray along that move,
+ * as long as the move plus half a metre of body, meets a collider: then it holds its place on that
+ * frame (it can still fall, jump and turn away). While a short ray down from its middle meets
+ * ground (height is the body's, its pivot in the middle), it stands on that ground and inputJump
+ * starts a jump at jumpSpeed; off the ground, gravity brings it back down.
  */
 using System;
 using UnityEngine;
@@ -39,6 +41,8 @@ public class CharacterMotor : MonoBehaviour
         {
             verticalSpeed -= gravity * Time.deltaTime;
         }
-        transform.position += (inputMoveDirection * walkSpeed + Vector3.up * verticalSpeed) * Time.deltaTime;
+        var move = inputMoveDirection * walkSpeed * Time.deltaTime;
+        if (Physics.Raycast(transform.position, move, move.magnitude + 0.5f)) move = Vector3.zero;
+        transform.position += move + Vector3.up * verticalSpeed * Time.deltaTime;
     }
 }

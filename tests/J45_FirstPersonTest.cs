@@ -40,5 +40,14 @@ public class J45_FirstPersonTest
         Engine.Run(1.5f);
         Assert.Equal(1.5f, player.position.y, 3);
         Assert.Equal(x, player.position.x, 3);
+
+        // A wall ahead (face at x 8.5) stops it half a metre short; turned away, it walks on.
+        new GameObject("Wall").AddComponent<BoxCollider>().transform.position = new Vector3(9, 1.5f, 0);
+        Engine.SetAxis("Vertical", 1);
+        Engine.Run(1);
+        Assert.InRange(player.position.x, 7.85f, 8);
+        player.rotation = Quaternion.Euler(0, -90, 0);
+        Engine.Run(0.5f);
+        Assert.InRange(player.position.x, 4.9f, 5.1f);
     }
 }
