@@ -19,7 +19,7 @@ public class FogOfWar : MonoBehaviour
     public FogOfWar()
     {
         InRanged = true;
-        SmallestDistance = 10;
+        SmallestDistance = 100;
     }
 
     public virtual void Start()
@@ -43,7 +43,7 @@ public class FogOfWar : MonoBehaviour
                 StartCoroutine(Calculate());
             }
         }
-        if (Vector3.Distance(UnitLights[SelectedUnitLight].transform.position, transform.position) < SmallestDistance)
+        if (SelectedUnitLight < UnitLights.Length && Vector3.Distance(UnitLights[SelectedUnitLight].transform.position, transform.position) < SmallestDistance)
         {
             SmallestDistance = Vector3.Distance(UnitLights[SelectedUnitLight].transform.position, transform.position);
         }

@@ -10,7 +10,7 @@ public class MousePosition : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Ray ray = GetComponent<Camera>().ScreenPointToRay(new Vector3(200, 200, 0));
+		Ray ray = GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
 		Debug.DrawRay(ray.origin, ray.direction * 10, Color.yellow);
 	}
 

@@ -16,7 +16,7 @@ public class RespawnNetwork : MonoBehaviour
     {
         var UseTrue = true;
         // Player is assigned by NetworkHealth.OnNetworkInstantiate for the locally owned player.
-        if (Player.GetComponent<UnityEngine.NetworkView>().isMine == UseTrue)
+        if (Player != null && Player.GetComponent<UnityEngine.NetworkView>().isMine == UseTrue)
         {
             if (NetworkHealth.dead == UseTrue)
             {

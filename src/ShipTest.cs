@@ -102,6 +102,7 @@ public class ShipTest : MonoBehaviour
 
 		
 		if(Vector3.Distance(MainGun[1].transform.position,TargetedEnemy.transform.position) < Vector3.Distance(MainGun[2].transform.position,TargetedEnemy.transform.position) ){
+			GunOperationable[2]=0;FirstShot[2]=0;
 			
 			
 			
@@ -128,6 +129,7 @@ public class ShipTest : MonoBehaviour
 		
 		else if(angleBetween>45 && angleBetween<135  && Vector3.Distance(TargetedEnemy.transform.position,transform.position)<Range){
 			
+			GunOperationable[1]=0;FirstShot[1]=0;
 			GunOperationable[2]=1;
 			
 			Vector3 turretAngles = Turret[2].transform.eulerAngles;
@@ -136,7 +138,7 @@ public class ShipTest : MonoBehaviour
 			
 			
 			
-		}else{GunOperationable[2]=0;FirstShot[2]=0;Vector3 turretAngles = Turret[2].transform.eulerAngles; turretAngles.x = 360; Turret[2].transform.eulerAngles = turretAngles;}
+		}else{GunOperationable[1]=0;FirstShot[1]=0;GunOperationable[2]=0;FirstShot[2]=0;Vector3 turretAngles = Turret[2].transform.eulerAngles; turretAngles.x = 360; Turret[2].transform.eulerAngles = turretAngles;}
 
 		
 		if(angleBetween>65&& Vector3.Distance(TargetedEnemy.transform.position,transform.position)<Range){

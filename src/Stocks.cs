@@ -3,7 +3,7 @@ using UnityEngine;
 public class Stocks : MonoBehaviour {
 
 	public int[] StockOneDayPrices;
-	public int DaysProccessed;
+	public int DaysProccessed=1;
 	public int MaxDays=30;
 	int DivisionNumber;
 	public GameObject BlockDot;

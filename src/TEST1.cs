@@ -44,6 +44,7 @@ public class TEST1 : MonoBehaviour {
 	}
 	
 	IEnumerator ShootOneRound() {
+		if (RoundsInClip <= 0) yield break;
 
 		CanFire=false;
 		Rigidbody clone;

@@ -24,30 +24,22 @@ public class ThatCube : MonoBehaviour {
 			if(SpaceRight==true&&SpaceLeft==true){
 		
 		if(SpaceRight==true && RandomInt ==1){
-			Quaternion rotation = transform.rotation;
-			rotation.y+=0.035f;
-			transform.rotation = rotation;
+			transform.Rotate(Vector3.up * 200 * Time.deltaTime);
 				
 		}
 
 		if(SpaceLeft==true && RandomInt ==2){
-			Quaternion rotation = transform.rotation;
-			rotation.y+=-0.035f;
-			transform.rotation = rotation;
+			transform.Rotate(Vector3.up * -200 * Time.deltaTime);
 				
 		}
 	}else{
 
 			if(SpaceRight==true){
-				Quaternion rotation = transform.rotation;
-				rotation.y+=0.035f;
-				transform.rotation = rotation;
+				transform.Rotate(Vector3.up * 200 * Time.deltaTime);
 			}
 
 			if(SpaceLeft==true){
-				Quaternion rotation = transform.rotation;
-				rotation.y+=-0.035f;
-				transform.rotation = rotation;
+				transform.Rotate(Vector3.up * -200 * Time.deltaTime);
 			}
 		}
 		}

@@ -11,7 +11,7 @@ public class TheAI : MonoBehaviour {
 	void Update () {
 		SolidText = "" +TextBlocks[0]+TextBlocks[1]+TextBlocks[2]+TextBlocks[3]+TextBlocks[4]+TextBlocks[5]+TextBlocks[6];
 
-		if (Input.GetKeyDown(KeyCode.Space))
+		if (Input.GetKeyDown(KeyCode.Space) && WordCount < TextBlocks.Length)
 		{
 		TextBlocks[WordCount] = " "+Text;
 		WordCount=WordCount+1;

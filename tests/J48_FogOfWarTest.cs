@@ -26,5 +26,12 @@ public class J48_FogOfWarTest
         units[1].transform.position = new Vector3(0, 0, 37);
         Engine.Run(0.3f);
         Assert.Same(far, mat.mainTexture);
+        // With every Player1 unit gone the sweep goes on and shows the far texture.
+        units[1].transform.position = new Vector3(0, 0, 30);
+        Engine.Run(0.3f);
+        foreach (var unit in units) Object.Destroy(unit);
+        Engine.Run(0.3f);
+        Assert.Same(far, mat.mainTexture);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
     }
 }

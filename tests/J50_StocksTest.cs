@@ -11,7 +11,6 @@ public class J50_StocksTest
         var s = new GameObject("Stocks").AddComponent<Stocks>();
         s.StockOneDayPrices = new int[30];
         s.StockOneDayPrices[0] = 1000;
-        s.DaysProccessed = 1;
         s.BlockDot = dot;
         s.Spawn = new GameObject("Spawn").transform;
         Engine.Step();

@@ -31,4 +31,14 @@ public class J51_ThatCubeTest
         var cube = Run(0, 1.2f);
         Assert.True(cube.transform.forward.x * (cube.RandomInt == 1 ? 1 : -1) > 0.5f);
     }
+
+    [Fact]
+    public void TurnsByTimeNotByFrameAndPastAHalfTurn()
+    {
+        Engine.FrameTime = 0.01f;
+        var cube = Run(0, 1.2f, -1.2f, 0);
+        Engine.Run(0.9f);
+        Engine.FrameTime = 0.02f;
+        Assert.InRange(cube.transform.eulerAngles.y, 230, 240);
+    }
 }
