@@ -138,7 +138,7 @@ public class HHOAAI : MonoBehaviour
         if (LANRAVANGeneralCommands.GameDifficulty == 0) { Health -= Health / 4; MoveSpeed -= MoveSpeed / 8; }
         if (LANRAVANGeneralCommands.GameDifficulty == 1) { }
         if (LANRAVANGeneralCommands.GameDifficulty == 2) { Health += Health / 6; MoveSpeed += MoveSpeed / 8; }
-        if (LANRAVANGeneralCommands.GameDifficulty == 3) { Damage *= 2; Health += Health / 3; MoveSpeed += MoveSpeed / 5; }
+        if (LANRAVANGeneralCommands.GameDifficulty == 3) { DamageDamage *= 2; DamageMultplier *= 2; Health += Health / 3; MoveSpeed += MoveSpeed / 5; }
         // Before stage 11, any speed above 4.2 is pulled down to 3.8.
         if (MoveSpeed > 4.2f && LANRAVANDoorCommand.StagesGoneThrough < 11) MoveSpeed = 3.8f;
     }
@@ -159,9 +159,9 @@ public class HHOAAI : MonoBehaviour
         else
         {
             II = (GameObject)Instantiate(Candy, transform.position, transform.rotation);
-            // Candy is named with its amount; the integer range excludes CandyGiveAmountMax, so
-            // min 2 and max 5 give 2, 3 or 4.
-            II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax).ToString();
+            // Candy is named with its amount, from CandyGiveAmountMin to CandyGiveAmountMax; min 2
+            // and max 5 give 2, 3, 4 or 5.
+            II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax + 1).ToString();
             II.transform.parent = Storage.transform;
         }
         II = (GameObject)Instantiate(DeathParticles, transform.position, transform.rotation);

@@ -91,7 +91,8 @@ public class HHOAFAI : MonoBehaviour
 		}
 		
 		if (LANRAVANGeneralCommands.GameDifficulty == 3) {
-			Damage *= 2;
+			DamageDamage *= 2;
+			DamageMultplier *= 2;
 			Health += Health / 5;
 			MoveSpeed += MoveSpeed / 7;
 		}
@@ -117,7 +118,7 @@ public class HHOAFAI : MonoBehaviour
 		else {
 			// spawns candy
 			II = (GameObject) GameObject.Instantiate(Candy, transform.position, transform.rotation);
-			II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax).ToString();
+			II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax + 1).ToString();
 			II.transform.parent = Storage.transform;
 		}
 		

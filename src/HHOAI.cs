@@ -128,7 +128,7 @@ public class HHOAI : MonoBehaviour
 		else {
 			// spawns candy
 			II = (GameObject) GameObject.Instantiate(Candy, transform.position, transform.rotation);
-			II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax).ToString();
+			II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax + 1).ToString();
 			II.transform.parent = Storage.transform;
 		}
 		

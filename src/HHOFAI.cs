@@ -206,7 +206,7 @@ public class HHOFAI : MonoBehaviour
 			II = (GameObject)Instantiate(Candy, this.transform.position, this.transform.rotation);
 			
 			
-			II.name = (Random.Range (CandyGiveAmountMin, CandyGiveAmountMax).ToString());
+			II.name = (Random.Range (CandyGiveAmountMin, CandyGiveAmountMax + 1).ToString());
 			
 			II.transform.parent = Storage.transform;
 			

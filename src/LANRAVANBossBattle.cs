@@ -74,7 +74,8 @@ public class LANRAVANBossBattle : MonoBehaviour
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
-					IO = (GameObject)Instantiate(Enemy[Random.Range(0,3)], Spawn[Random.Range(0,2)].position, Spawn[Random.Range(0,2)].rotation);
+					Transform point = Spawn[Random.Range(0,2)];
+					IO = (GameObject)Instantiate(Enemy[Random.Range(0,3)], point.position, point.rotation);
 					IO.transform.parent = Storage.transform;
 				}
 			if(BossType == 1)
@@ -85,7 +86,8 @@ public class LANRAVANBossBattle : MonoBehaviour
 						GetComponent<AudioSource>().PlayOneShot(SpawnSound);
 						CanSpawn = false;
 						StartCoroutine(SpawnReset());
-						IO = (GameObject)Instantiate(Enemy[Random.Range(0,5)], Spawn[Random.Range(0,2)].position, Spawn[Random.Range(0,2)].rotation);
+						Transform point = Spawn[Random.Range(0,2)];
+						IO = (GameObject)Instantiate(Enemy[Random.Range(0,5)], point.position, point.rotation);
 						IO.transform.parent = Storage.transform;
 					}
 				}
@@ -104,7 +106,8 @@ public class LANRAVANBossBattle : MonoBehaviour
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
-					IO = (GameObject)Instantiate(Enemy[Random.Range(0,Enemy.Length)], Spawn[Random.Range(0,2)].position, Spawn[Random.Range(0,2)].rotation);
+					Transform point = Spawn[Random.Range(0,2)];
+					IO = (GameObject)Instantiate(Enemy[Random.Range(0,Enemy.Length)], point.position, point.rotation);
 					IO.transform.parent = Storage.transform;
 				}
 			}
@@ -114,15 +117,19 @@ public class LANRAVANBossBattle : MonoBehaviour
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
-					IO = (GameObject)Instantiate(Enemy[Random.Range(0,Enemy.Length)], Spawn[Random.Range(0,2)].position, Spawn[Random.Range(0,2)].rotation);
+					Transform point = Spawn[Random.Range(0,2)];
+					IO = (GameObject)Instantiate(Enemy[Random.Range(0,Enemy.Length)], point.position, point.rotation);
 					IO.transform.parent = Storage.transform;
 				}
 			}
 		}
 		if(BossType == 5)
 			if(Won == Yeah)
-				if(!BasementHatch.active)
+				if(!BasementHatch.active && ActivateDoors == Yeah)
+				{
+					ActivateDoors = false;
 					StartCoroutine(DeathIsDead());
+				}
 		if(BossType == 7)
 			if(Won == Yeah)
 				if(ActivateDoors == Yeah)

@@ -1022,7 +1022,7 @@ public class LANRAVANController : MonoBehaviour
 				if ((ThrowingRight))
 				{
 					ThrowingRight = false;
-					if (Physics.Raycast(TraPoint[5].position, new Vector3((float)1, (float)0, (float)0), out hit, (float)5))
+					if (Physics.Raycast(TraPoint[4].position, new Vector3((float)1, (float)0, (float)0), out hit, (float)5))
 					{
 						SI = (GameObject)Instantiate(Loot, hit.transform.position, hit.transform.rotation);
 						SI.name = (ThrownWeapon + 116).ToString();

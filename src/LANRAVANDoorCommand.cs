@@ -287,6 +287,7 @@ public class LANRAVANDoorCommand : MonoBehaviour
 
 		if (StagesGoneThrough == 23)
 		{
+			InsideBossRoom = false;
 			NextRoomToSpawn = CryptoStages[0];
 			XPosition = -32;
 		}

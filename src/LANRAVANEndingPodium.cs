@@ -101,7 +101,7 @@ public class LANRAVANEndingPodium : MonoBehaviour
 			
 		}
 		
-		if(LANRAVANDoorCommand.StagesGoneThrough > 12){
+		if(LANRAVANDoorCommand.StagesGoneThrough >= 12){
 			
 			if(LANRAVANGeneralCommands.GameDifficulty == 0){
 				LANRAVANGeneralCommands.UnlockablePoints += 3;

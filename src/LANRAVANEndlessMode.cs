@@ -114,7 +114,7 @@ Storage = GameObject.FindWithTag("Storage").transform;
 			
 			GetComponent<AudioSource>().PlayOneShot (NewWaveAudio[0]);
 			
-			WaveText[1].GetComponent<Renderer>().material.mainTexture = WaveNumberTexture[WaveCount];
+			WaveText[1].GetComponent<Renderer>().material.mainTexture = WaveNumberTexture[Mathf.Min(WaveCount, WaveNumberTexture.Length - 1)];
 			
 			WaveText[0].active = true;
 			
@@ -151,7 +151,7 @@ Storage = GameObject.FindWithTag("Storage").transform;
 			ShopStands[6].active = false;
 			
 			
-			ShopStands[(ShopWave /3) -1].active = true;
+			ShopStands[Mathf.Min(ShopWave /3, ShopStands.Length) -1].active = true;
 			
 			ShopWave += 3;
 			
@@ -188,7 +188,7 @@ Storage = GameObject.FindWithTag("Storage").transform;
 		Storage = GameObject.FindWithTag("Storage").transform;
 		
 		
-		IO = (GameObject)Instantiate(SpawningEnemies[Random.Range(0, WaveCount *2 + 2)], Spawn[SpawnNumber].transform.position, transform.rotation);
+		IO = (GameObject)Instantiate(SpawningEnemies[Random.Range(0, Mathf.Min(WaveCount *2 + 2, SpawningEnemies.Length))], Spawn[SpawnNumber].transform.position, transform.rotation);
 		
 		CanSpawn = true;
 		

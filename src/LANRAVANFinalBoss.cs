@@ -113,7 +113,7 @@ public class LANRAVANFinalBoss : MonoBehaviour{
     else
     {
     II = (GameObject)Instantiate(Candy, transform.position, transform.rotation);
-    II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax).ToString();
+    II.name = Random.Range(CandyGiveAmountMin, CandyGiveAmountMax + 1).ToString();
     II.transform.parent = Storage.transform;
     }
     

@@ -27,7 +27,7 @@ public class LANRAVANFleshMound : MonoBehaviour{
   { 
     Tagged.tag = "Enemy";
     StartCoroutine(AnimationCycle());
-    ReleaseSwarmAmount = Random.Range(MaxSwarms, MinSwarms);
+    ReleaseSwarmAmount = Random.Range(MinSwarms, MaxSwarms);
     StartCoroutine(ReleaseSwarmWait()); 
     yield return new WaitForSeconds(0.01f);
     CanShrivel = true;

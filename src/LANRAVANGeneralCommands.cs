@@ -328,7 +328,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			TierHelp[1] = 6;
 		}
 
-		if (NumberOfFloorWeaponsUnlocked > 6)
+		if (NumberOfFloorWeaponsUnlocked > 6 && NumberOfFloorWeaponsUnlocked < 9)
 		{
 			TierHelp[2] = NumberOfFloorWeaponsUnlocked;
 		}
@@ -346,7 +346,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			TierHelp[3] = 3;
 		}
 
-		if (NumberOfBasementWeaponsUnlocked > 4)
+		if (NumberOfBasementWeaponsUnlocked > 4 && NumberOfBasementWeaponsUnlocked < 9)
 		{
 			TierHelp[4] = NumberOfBasementWeaponsUnlocked;
 		}
@@ -355,7 +355,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			TierHelp[4] = 8;
 		}
 
-		if (NumberOfBasementWeaponsUnlocked > 4)
+		if (NumberOfBasementWeaponsUnlocked > 4 && NumberOfBasementWeaponsUnlocked < 9)
 		{
 			TierHelp[5] = NumberOfBasementWeaponsUnlocked;
 		}

@@ -91,7 +91,7 @@ public class LANRAVANShopCase : MonoBehaviour
 				}
 				if (TierNumber == 4)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length - 4 + LANRAVANGeneralCommands.TierHelp[3]);
+					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length - 3 + LANRAVANGeneralCommands.TierHelp[3]);
 				}
 				if (TierNumber == 5)
 				{
@@ -443,7 +443,7 @@ public class LANRAVANShopCase : MonoBehaviour
 			}
 			if (TierNumber == 6)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length - 8 + LANRAVANGeneralCommands.TierHelp[4]);
+				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length - 8 + LANRAVANGeneralCommands.TierHelp[5]);
 			}
 		}
 		else

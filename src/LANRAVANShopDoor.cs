@@ -14,7 +14,7 @@ public class LANRAVANShopDoor : MonoBehaviour
 	public GameObject CurrentRoom;
 	public Transform Player;
 	public GameObject Q;
-	public GameObject ZombosShop;
+	public static GameObject ZombosShop;
 	public bool EnterShop;
 	public GameObject Shop;
 	public GameObject Audio;
@@ -33,8 +33,9 @@ public class LANRAVANShopDoor : MonoBehaviour
 		yield return new WaitForSeconds(0.01f);
 		if (EnterShop == x)
 		{
-			// The shop is found by the clone name "ZS(Clone)".
-			ZombosShop = GameObject.Find("ZS(Clone)");
+			// The shop is found by the clone name "ZS(Clone)"; once hidden it is no longer found, and
+			// the doors keep the one found last.
+			ZombosShop = GameObject.Find("ZS(Clone)") ?? ZombosShop;
 			ZombosShop.active = false;
 		}
 	}

@@ -25,6 +25,21 @@ public class J03_PlayerSpecialsTest
     }
 
     [Fact]
+    public void ARightThrowReachesFiveUnitsFromTheRightHand()
+    {
+        var p = J01_LANRAVANControllerTest.Stand();
+        p.WeaponType[0] = -2;
+        HHOAI zombie = J02_PlayerMeleeTest.Zombie(-26.6f);
+        zombie.StopWalking = true;
+        Engine.Run(0.06f);
+        float health = zombie.Health;
+        J01_LANRAVANControllerTest.Tap("z");
+        Engine.Run(0.2f);
+        Assert.Equal(health - 30 - 10, zombie.Health, 3);
+        Assert.Equal(-26.6f - 0.51f, GameObject.FindWithTag("Loot").transform.position.x, 2);
+    }
+
+    [Fact]
     public void SpecialNeedsABarPointAndMagicConfuseSpendsMana()
     {
         var p = J01_LANRAVANControllerTest.Stand();

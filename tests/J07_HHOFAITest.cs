@@ -54,6 +54,6 @@ public class J07_HHOFAITest
         Assert.True(bat == null);
         var s = GameObject.FindWithTag("Storage").transform.Cast<Transform>().Select(t => t.name).ToArray();
         Assert.Contains("BatDeath(Clone)", s);
-        Assert.Contains(s, n => n == "2" || n == "3" || n == "4");
+        Assert.Contains(s, n => n == "2" || n == "3" || n == "4" || n == "5");
     }
 }

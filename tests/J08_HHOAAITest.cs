@@ -18,25 +18,33 @@ public class J08_HHOAAITest
         return body;
     }
 
-    [Fact]
-    public void AllyComesToThePlayerHitsTheNearestEnemyAndFollows()
+    static HHOAAI Ally(GameObject ally)
     {
-        var ally = Scene("Ally-Zombie", out var z);
-        var player = GameObject.FindWithTag("Player").transform;
         var ai = ally.AddComponent<HHOAAI>();
         ai.GroupedTextures = Dungeon.Child(ally, "Textures", 0, 0);
         ai.Legs = Dungeon.Drawn(ai.GroupedTextures, "Legs");
         ai.LegWalkingTexture = Dungeon.Textures("allylegs", 10);
         ai.TraPoint = Dungeon.TraPoints(ally);
+        return ai;
+    }
+    static void UntilHit(HHOAI z)
+    {
+        float health = z.Health;
+        while (z.Health == health && Time.time < 8) Engine.Step();
+    }
+
+    [Fact]
+    public void AllyComesToThePlayerHitsTheNearestEnemyAndFollows()
+    {
+        var ally = Scene("Ally-Zombie", out var z);
+        var player = GameObject.FindWithTag("Player").transform;
+        var ai = Ally(ally);
         Engine.Step();
         Assert.Equal(player.position.x, ally.transform.position.x, 0.1f);
         Engine.Run(0.3f);
         Assert.Equal(z.transform, HHOAAI.Target);
         float health = z.Health;
-        while (z.Health == health && Time.time < 8)
-        {
-            Engine.Step();
-        }
+        UntilHit(z);
         Assert.Equal(health - 6 - LANRAVANDoorCommand.StagesGoneThrough, z.Health);
         Assert.True(z.GetComponent<Rigidbody>().velocity.y > 4, "knocked up");
 
@@ -46,5 +54,19 @@ public class J08_HHOAAITest
         Assert.Equal(player, HHOAAI.Target);
         Assert.False(ai.MoveCloser);
         Assert.InRange(ally.transform.position.x - player.position.x, -2.5f, 2.5f);
+    }
+
+    [Fact]
+    public void OnTheHardestDifficultyTheAllyHitsTwiceAsHard()
+    {
+        var ally = Scene("Ally-Zombie", out var z);
+        Engine.Step();
+        LANRAVANGeneralCommands.GameDifficulty = 3;
+        LANRAVANDoorCommand.StagesGoneThrough = 2;
+        Ally(ally);
+        Engine.Run(0.3f);
+        float health = z.Health;
+        UntilHit(z);
+        Assert.Equal(health - 2 * (6 + 2), z.Health);
     }
 }

@@ -30,7 +30,7 @@ public class J13_LANRAVANFleshMoundTest
             var names = storage.Cast<Transform>().Select(c => c.name).ToList();
             counts[seed] = names.Count(n => n == "Chunks(Clone)");
             Assert.Equal(counts[seed], names.Count(n => n == "Swarm(Clone)"));
-            Assert.InRange(counts[seed], 3, 7);
+            Assert.InRange(counts[seed], 2, 6);
             Assert.Equal("Untagged", mound.tag);
             Assert.Equal("mound5", m.TextureID.GetComponent<Renderer>().material.mainTexture.name);
         }

@@ -67,4 +67,20 @@ public class J23_LANRAVANShopCaseTest
         Assert.Equal(185, HHOGUI.Candies);
         Assert.Equal(20, HHOGUI.Arrows);
     }
+
+    [Fact]
+    public void ARerollDrawsFromTheSameTierFourItemsAsTheFirstOffer()
+    {
+        Scene();
+        LANRAVANGeneralCommands.NumberOfBasementWeaponsUnlocked = 1;
+        var s = Stand();
+        s.ClothesStand = false; s.TierNumber = 4;
+        s.LootInTier4 = new[] { 120, 121, 122, 123 };
+        s.LootCosts = Fill(240, i => 40); s.LootTypes = new int[240]; s.LootTextures = Textures("item", 240);
+        s.EmptyLoot = LootPrefab();
+        Engine.Step();
+        var offered = new System.Collections.Generic.HashSet<int>();
+        for (int i = 0; i < 20; i++) { Engine.Press("c"); Engine.Press("t"); Engine.Step(); Engine.Release("c"); Engine.Release("t"); Engine.Step(); offered.Add(s.RandomNumber); }
+        Assert.Equal(new[] { 0, 1 }, offered.OrderBy(n => n));
+    }
 }

@@ -34,4 +34,19 @@ public class J27_LANRAVANShopDoorTest
         Assert.False(LANRAVANDoorCommand.InShop || shop.activeSelf);
         Assert.True(hall.activeSelf && LANRAVANDoorCommand.InHallway);
     }
+
+    [Fact]
+    public void ASecondDoorStartedAfterTheShopWasHiddenStillLeadsIntoIt()
+    {
+        Scene();
+        var hall = new GameObject("Hall");
+        Door(hall, -36);
+        Door(hall, -32);
+        var shop = new GameObject("Shop");
+        shop.AddComponent<HHOZS>();
+        Engine.Run(0.1f);
+        Key("q");
+        Assert.True(shop.activeSelf && !hall.activeSelf);
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+    }
 }

@@ -55,4 +55,13 @@ public class J29_RunEndTest
         Engine.Run(2.6f);
         Assert.Equal("LANRAVAN-MainMenu", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void TwelveStagesCountAsADeepRun()
+    {
+        Scene();
+        var e = Ending(false, 12, 1);
+        Assert.Equal(6, LANRAVANGeneralCommands.UnlockablePoints);
+        Assert.True(e.PrivateNumberAmount[4].activeSelf);
+    }
 }
