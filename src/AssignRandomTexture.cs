@@ -9,6 +9,6 @@ public class AssignRandomTexture : UnityEngine.MonoBehaviour {
     }
 
     public virtual void Start() {
-        ((UnityEngine.Component) this).gameObject.GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Textures[UnityEngine.Random.Range(0, ((System.Array) this.Textures).Length)];
+        gameObject.GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Textures[UnityEngine.Random.Range(0, this.Textures.Length)];
     }
 }

@@ -37,23 +37,23 @@ public class BobHead : UnityEngine.MonoBehaviour {
 			// Stronger input gives a larger bob. For example, at the wave's peak with both axes at
 			// 0.6, the sum 1.2 clamps to 1, giving y = 2 + 0.2 = 2.2.
 			float waveSlice = UnityEngine.Mathf.Abs(xv)+UnityEngine.Mathf.Abs(yv);
-			waveSlice = UnityEngine.Mathf.Clamp(waveSlice, (float) 0, 1f);
+			waveSlice = UnityEngine.Mathf.Clamp(waveSlice, 0, 1f);
 			bobbingAmount = waveSlice*bobbingAmount;
 			float temp = this.midpoint+bobbingAmount;
-			UnityEngine.Vector3 v = ((UnityEngine.Component) this).transform.localPosition;
+			UnityEngine.Vector3 v = this.transform.localPosition;
 			float newY;
 			v.y = newY = temp;
 			UnityEngine.Vector3 localPosition;
-			((UnityEngine.Component) this).transform.localPosition = localPosition = v;
+			this.transform.localPosition = localPosition = v;
 		}
 		else 
 		{
 			float temp_1 = this.midpoint;
-			UnityEngine.Vector3 v_1 = ((UnityEngine.Component) this).transform.localPosition;
+			UnityEngine.Vector3 v_1 = this.transform.localPosition;
 			float newY;
 			v_1.y = newY = temp_1;
 			UnityEngine.Vector3 localPosition;
-			((UnityEngine.Component) this).transform.localPosition = localPosition = v_1;
+			this.transform.localPosition = localPosition = v_1;
 		}
     }
 }

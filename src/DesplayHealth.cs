@@ -13,7 +13,7 @@ public class DesplayHealth : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        GUI.Label(new Rect(10, 200, 100, 20), Boo.Lang.Runtime.RuntimeServices.op_Addition("Health:", (object)desplay));
+        GUI.Label(new Rect(10, 200, 100, 20), Boo.Lang.Runtime.RuntimeServices.op_Addition("Health:", desplay));
     }
     
     public virtual void Main()

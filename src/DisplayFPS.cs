@@ -18,7 +18,7 @@ public class DisplayFPS : MonoBehaviour
 
     public virtual void Start()
     {
-        if (!(GetComponent<GUIText>() as GUIText))
+        if (!GetComponent<GUIText>())
         {
             print("FramesPerSecond needs a GUIText component!");
             enabled = false;
@@ -40,7 +40,7 @@ public class DisplayFPS : MonoBehaviour
         // Interval ended - update GUI text and start new interval
         if (!(timeleft > 0))
         {
-            (GetComponent<GUIText>() as GUIText).text = (string.Empty + (accum / frames).ToString("f2"));
+            GetComponent<GUIText>().text = (string.Empty + (accum / frames).ToString("f2"));
             timeleft = updateInterval;
             accum = 0;
             frames = 0;

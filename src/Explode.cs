@@ -8,15 +8,15 @@ public class Explode : UnityEngine.MonoBehaviour {
     public Explode() {
     }
     public virtual System.Collections.IEnumerator Start() {
-        yield return new UnityEngine.WaitForSeconds((float) 10);
-        UnityEngine.Object.Destroy((UnityEngine.Object) ((UnityEngine.Component) this).gameObject);
+        yield return new UnityEngine.WaitForSeconds(10);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual System.Collections.IEnumerator OnCollisionEnter() {
         // The explosion is placed at the position the object holds after this 0.05 second wait,
         // not at the moment of contact, and takes the object's own rotation.
         yield return new UnityEngine.WaitForSeconds(0.05f);
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.Explosion, ((UnityEngine.Component) this).transform.position, ((UnityEngine.Component) this).transform.rotation);
-        UnityEngine.Object.Destroy((UnityEngine.Object) ((UnityEngine.Component) this).gameObject);
+        UnityEngine.Object.Instantiate(this.Explosion, transform.position, transform.rotation);
+        UnityEngine.Object.Destroy(gameObject);
     }
 }

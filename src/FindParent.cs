@@ -9,6 +9,6 @@ public class FindParent : UnityEngine.MonoBehaviour {
     }
 
     public virtual void Update() {
-        ((UnityEngine.Component) this).transform.parent = FindParent.target;
+        transform.parent = FindParent.target;
     }
 }

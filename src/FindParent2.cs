@@ -9,6 +9,6 @@ public class FindParent2 : UnityEngine.MonoBehaviour {
     }
 
     public virtual void Update() {
-        ((UnityEngine.Component) this).transform.parent = FindParent2.target;
+        transform.parent = FindParent2.target;
     }
 }

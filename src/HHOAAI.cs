@@ -203,9 +203,9 @@ public class HHOAAI : MonoBehaviour
             if (Grounded == x)
             {
                 float _ = 12.5f;
-                Vector3 __ = ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity;
+                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
                 __.y = _;
-                ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity = __;
+                transform.GetComponent<Rigidbody>().velocity = __;
             }
             else
             {
@@ -253,25 +253,25 @@ public class HHOAAI : MonoBehaviour
                                         // Adds KnockBack, 5 by default, to the target's upward
                                         // velocity; the x line adds 0, so horizontal speed is
                                         // kept, and both facings act the same.
-                                        float _ = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity.y + KnockBack;
-                                        Vector3 __ = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity;
+                                        float _ = Target.GetComponent<Rigidbody>().velocity.y + KnockBack;
+                                        Vector3 __ = Target.GetComponent<Rigidbody>().velocity;
                                         __.y = _;
-                                        ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity = __;
-                                        float _2 = (((Rigidbody)Target.GetComponent<Rigidbody>()).velocity.x) + (0);
-                                        Vector3 __2 = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity;
+                                        Target.GetComponent<Rigidbody>().velocity = __;
+                                        float _2 = (Target.GetComponent<Rigidbody>().velocity.x) + (0);
+                                        Vector3 __2 = Target.GetComponent<Rigidbody>().velocity;
                                         __2.x = _2;
-                                        ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity = __2;
+                                        Target.GetComponent<Rigidbody>().velocity = __2;
                                     }
                                     if (FacingLeft == x)
                                     {
-                                        float _3 = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity.y + KnockBack;
-                                        Vector3 __3 = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity;
+                                        float _3 = Target.GetComponent<Rigidbody>().velocity.y + KnockBack;
+                                        Vector3 __3 = Target.GetComponent<Rigidbody>().velocity;
                                         __3.y = _3;
-                                        ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity = __3;
-                                        float _4 = (((Rigidbody)Target.GetComponent<Rigidbody>()).velocity.x) + (0);
-                                        Vector3 __4 = ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity;
+                                        Target.GetComponent<Rigidbody>().velocity = __3;
+                                        float _4 = (Target.GetComponent<Rigidbody>().velocity.x) + (0);
+                                        Vector3 __4 = Target.GetComponent<Rigidbody>().velocity;
                                         __4.x = _4;
-                                        ((Rigidbody)Target.GetComponent<Rigidbody>()).velocity = __4;
+                                        Target.GetComponent<Rigidbody>().velocity = __4;
                                     }
                                 }
                             }
@@ -353,9 +353,9 @@ public class HHOAAI : MonoBehaviour
             if (Grounded == x && FacingRight == x)
             {
                 float _ = 12.5f;
-                Vector3 __ = ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity;
+                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
                 __.y = _;
-                ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity = __;
+                transform.GetComponent<Rigidbody>().velocity = __;
             }
         }
         else
@@ -368,9 +368,9 @@ public class HHOAAI : MonoBehaviour
             if (Grounded == x && FacingLeft == x)
             {
                 float _ = 12.5f;
-                Vector3 __ = ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity;
+                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
                 __.y = _;
-                ((Rigidbody)transform.GetComponent<Rigidbody>()).velocity = __;
+                transform.GetComponent<Rigidbody>().velocity = __;
             }
         }
         else

@@ -223,42 +223,42 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("y"))
 		{
-			HHOGUI.IDAquired = (int)213;
+			HHOGUI.IDAquired = 213;
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("u"))
 		{
-			HHOGUI.CurrentHearts += (int)5;
+			HHOGUI.CurrentHearts += 5;
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("i"))
 		{
-			HHOGUI.CurrentMana += (int)2;
+			HHOGUI.CurrentMana += 2;
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("o"))
 		{
 			HHOGUI.AddedHeartMax++;
-			HHOGUI.MaxHearts += (int)2;
+			HHOGUI.MaxHearts += 2;
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("p"))
 		{
 			HHOGUI.AddedManaMax++;
-			HHOGUI.MaxMana += (int)2;
+			HHOGUI.MaxMana += 2;
 		}
 		if (UnityEngine.Input.GetKeyDown("c") && UnityEngine.Input.GetKeyDown("h"))
 		{
-			HHOGUI.IDAquired = (int)UnityEngine.Random.Range((int)0, (int)227);
+			HHOGUI.IDAquired = UnityEngine.Random.Range(0, 227);
 		}
 		if (this.TexReset == true)
 		{
-			HHOGUI.WeaponSlot1ID = (int)UnityEngine.Random.Range((int)0, (int)120);
-			HHOGUI.HeadSlotID = (int)UnityEngine.Random.Range((int)0, (int)28);
-			HHOGUI.BodySlotID = (int)UnityEngine.Random.Range((int)0, (int)28);
-			HHOGUI.ArmsSlotID = (int)UnityEngine.Random.Range((int)0, (int)28);
-			HHOGUI.LegsSlotID = (int)UnityEngine.Random.Range((int)0, (int)28);
+			HHOGUI.WeaponSlot1ID = UnityEngine.Random.Range(0, 120);
+			HHOGUI.HeadSlotID = UnityEngine.Random.Range(0, 28);
+			HHOGUI.BodySlotID = UnityEngine.Random.Range(0, 28);
+			HHOGUI.ArmsSlotID = UnityEngine.Random.Range(0, 28);
+			HHOGUI.LegsSlotID = UnityEngine.Random.Range(0, 28);
 			this.TexReset = false;
 			this.StartCoroutine(this.Reseterer());
 		}
-		this.Enemys = (UnityEngine.GameObject[])UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
-		if (LANRAVANDoorCommand.InHallway == true && this.Enemys.Length == 0 && (LANRAVANDoorCommand.StagesGoneThrough != (int)10 || LANRAVANGeneralCommands.BasementsUnlocked == (int)1) && LANRAVANGeneralCommands.EndlessMode == (int)0)
+		this.Enemys = UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
+		if (LANRAVANDoorCommand.InHallway == true && this.Enemys.Length == 0 && (LANRAVANDoorCommand.StagesGoneThrough != 10 || LANRAVANGeneralCommands.BasementsUnlocked == 1) && LANRAVANGeneralCommands.EndlessMode == 0)
 		{
 			this.CanSave = true;
 		}
@@ -280,7 +280,7 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (LANRAVANGeneralCommands.EndlessMode == (int)1)
+			if (LANRAVANGeneralCommands.EndlessMode == 1)
 			{
 				this.SaveMenuDesc = this.MenuDescriptions[7];
 			}
@@ -296,7 +296,7 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 					{
 						this.SaveMenuDesc = this.MenuDescriptions[4];
 					}
-					if (LANRAVANDoorCommand.StagesGoneThrough == (int)10 && LANRAVANGeneralCommands.BasementsUnlocked == (int)0)
+					if (LANRAVANDoorCommand.StagesGoneThrough == 10 && LANRAVANGeneralCommands.BasementsUnlocked == 0)
 					{
 						this.SaveMenuDesc = this.MenuDescriptions[6];
 					}
@@ -316,7 +316,7 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (LANRAVANDoorCommand.StagesGoneThrough == (int)0)
+			if (LANRAVANDoorCommand.StagesGoneThrough == 0)
 			{
 				this.MenuDesc = this.MenuDescriptions[0];
 			}
@@ -328,22 +328,22 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		if (HHOGUI.InventoryActive == true)
 		{
 			this.PauseButton.active = true;
-			UnityEngine.Time.timeScale = (float)0;
+			UnityEngine.Time.timeScale = 0;
 		}
 		else
 		{
 			this.PauseButton.active = false;
-			UnityEngine.Time.timeScale = (float)1;
+			UnityEngine.Time.timeScale = 1;
 		}
 		HHOGUI.MaxHearts = (int)(LANRAVANController.TotalBuffs[1] + HHOGUI.AddedHeartMax + 3);
 		HHOGUI.MaxMana = (int)(LANRAVANController.TotalBuffs[11] + HHOGUI.AddedManaMax + 3);
 		if (HHOGUI.CurrentBar / 2 > 7)
 		{
-			HHOGUI.CurrentBar = (int)14;
+			HHOGUI.CurrentBar = 14;
 		}
 		if (HHOGUI.BarAdd > 4)
 		{
-			HHOGUI.BarAdd = (int)0;
+			HHOGUI.BarAdd = 0;
 			if (HHOGUI.CurrentBar / 2 < 7)
 			{
 				HHOGUI.CurrentBar++;
@@ -375,76 +375,76 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		}
 		if (HHOGUI.TakenDamage == true)
 		{
-			this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.HurtAudio[UnityEngine.Random.Range((int)((int)3 * LANRAVANController.StaticCostumeIDs[(int)0]), (int)((int)3 * (int)LANRAVANController.StaticCostumeIDs[(int)0] + (int)3))]);
+			this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.HurtAudio[UnityEngine.Random.Range(3 * LANRAVANController.StaticCostumeIDs[0], 3 * LANRAVANController.StaticCostumeIDs[0] + 3)]);
 			HHOGUI.CanTakeDamage = false;
 			HHOGUI.TakenDamage = false;
 			this.StartCoroutine(this.DamageReset());
 		}
 		if (HHOGUI.IDAquired > -1)
 		{
-			this.Storage = (UnityEngine.Transform)UnityEngine.GameObject.FindWithTag("Storage").transform;
-			if (this.IDProperties[HHOGUI.IDAquired] == (int)0)
+			this.Storage = UnityEngine.GameObject.FindWithTag("Storage").transform;
+			if (this.IDProperties[HHOGUI.IDAquired] == 0)
 			{
 				this.HeadPiece = true;
 				this.StartCoroutine(this.CostumePickUp());
 				this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-				this.SI.name = ((int)HHOGUI.HeadSlotID).ToString();
-				HHOGUI.HeadSlotID = (int)HHOGUI.IDAquired;
+				this.SI.name = HHOGUI.HeadSlotID.ToString();
+				HHOGUI.HeadSlotID = HHOGUI.IDAquired;
 				this.SI.transform.parent = this.Storage.transform;
 			}
-			if (this.IDProperties[HHOGUI.IDAquired] == (int)1)
+			if (this.IDProperties[HHOGUI.IDAquired] == 1)
 			{
 				this.BodyPiece = true;
 				this.StartCoroutine(this.CostumePickUp());
 				this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-				this.SI.name = ((int)(HHOGUI.BodySlotID + (int)29)).ToString();
-				HHOGUI.BodySlotID = (int)(HHOGUI.IDAquired - (int)29);
+				this.SI.name = (HHOGUI.BodySlotID + 29).ToString();
+				HHOGUI.BodySlotID = HHOGUI.IDAquired - 29;
 				this.SI.transform.parent = this.Storage.transform;
 			}
-			if (this.IDProperties[HHOGUI.IDAquired] == (int)2)
+			if (this.IDProperties[HHOGUI.IDAquired] == 2)
 			{
 				this.ArmPiece = true;
 				this.StartCoroutine(this.CostumePickUp());
 				this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-				this.SI.name = ((int)(HHOGUI.ArmsSlotID + (int)58)).ToString();
-				HHOGUI.ArmsSlotID = (int)(HHOGUI.IDAquired - (int)58);
+				this.SI.name = (HHOGUI.ArmsSlotID + 58).ToString();
+				HHOGUI.ArmsSlotID = HHOGUI.IDAquired - 58;
 				this.SI.transform.parent = this.Storage.transform;
 			}
-			if (this.IDProperties[HHOGUI.IDAquired] == (int)3)
+			if (this.IDProperties[HHOGUI.IDAquired] == 3)
 			{
 				this.LegPiece = true;
 				this.StartCoroutine(this.CostumePickUp());
 				this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-				this.SI.name = ((int)(HHOGUI.LegsSlotID + (int)87)).ToString();
-				HHOGUI.LegsSlotID = (int)(HHOGUI.IDAquired - (int)87);
+				this.SI.name = (HHOGUI.LegsSlotID + 87).ToString();
+				HHOGUI.LegsSlotID = HHOGUI.IDAquired - 87;
 				this.SI.transform.parent = this.Storage.transform;
 			}
-			if (this.IDProperties[HHOGUI.IDAquired] == (int)4)
+			if (this.IDProperties[HHOGUI.IDAquired] == 4)
 			{
 				if (HHOGUI.WeaponSlot2ID < 0)
 				{
-					HHOGUI.WeaponSlot2ID = (int)(HHOGUI.IDAquired - (int)116);
-					HHOGUI.WeaponSlotSelected = (int)2;
+					HHOGUI.WeaponSlot2ID = HHOGUI.IDAquired - 116;
+					HHOGUI.WeaponSlotSelected = 2;
 				}
 				else
 				{
-					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator((int)HHOGUI.WeaponSlotSelected, (int)1))
+					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(HHOGUI.WeaponSlotSelected, 1))
 					{
 						this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-						this.SI.name = ((int)(HHOGUI.WeaponSlot1ID + (int)116)).ToString();
-						HHOGUI.WeaponSlot1ID = (int)(HHOGUI.IDAquired - (int)116);
+						this.SI.name = (HHOGUI.WeaponSlot1ID + 116).ToString();
+						HHOGUI.WeaponSlot1ID = HHOGUI.IDAquired - 116;
 						this.SI.transform.parent = this.Storage.transform;
 					}
 					else
 					{
 						this.SI = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Loot, this.transform.position, this.transform.rotation);
-						this.SI.name = ((int)(HHOGUI.WeaponSlot2ID + (int)116)).ToString();
-						HHOGUI.WeaponSlot2ID = (int)(HHOGUI.IDAquired - (int)116);
+						this.SI.name = (HHOGUI.WeaponSlot2ID + 116).ToString();
+						HHOGUI.WeaponSlot2ID = HHOGUI.IDAquired - 116;
 						this.SI.transform.parent = this.Storage.transform;
 					}
 				}
 			}
-			HHOGUI.IDAquired = (int)-1;
+			HHOGUI.IDAquired = -1;
 		}
 		if (UnityEngine.Input.GetKeyDown(LANRAVANKeyBindings.StaticKeyBindings[6].ToString()))
 		{
@@ -452,39 +452,39 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 			{
 				if (HHOGUI.WeaponSlot2ID != -1)
 				{
-					if (HHOGUI.WeaponSlotSelected == (int)1)
+					if (HHOGUI.WeaponSlotSelected == 1)
 					{
-						HHOGUI.WeaponSlotSelected = (int)2;
+						HHOGUI.WeaponSlotSelected = 2;
 					}
 					else
 					{
-						HHOGUI.WeaponSlotSelected = (int)1;
+						HHOGUI.WeaponSlotSelected = 1;
 					}
 				}
 			}
 		}
 		if (this.Check == true)
 		{
-			if (HHOGUI.WeaponSlotSelected == (int)1)
+			if (HHOGUI.WeaponSlotSelected == 1)
 			{
-				LANRAVANController.CurrentWeaponEquipped = (int)HHOGUI.WeaponSlot1ID;
+				LANRAVANController.CurrentWeaponEquipped = HHOGUI.WeaponSlot1ID;
 			}
 			else
 			{
-				LANRAVANController.CurrentWeaponEquipped = (int)HHOGUI.WeaponSlot2ID;
+				LANRAVANController.CurrentWeaponEquipped = HHOGUI.WeaponSlot2ID;
 			}
-			LANRAVANController.StaticCostumeIDs[(int)0] = HHOGUI.HeadSlotID;
-			LANRAVANController.StaticCostumeIDs[(int)2] = HHOGUI.BodySlotID;
-			LANRAVANController.StaticCostumeIDs[(int)1] = HHOGUI.ArmsSlotID;
-			LANRAVANController.StaticCostumeIDs[(int)3] = HHOGUI.LegsSlotID;
+			LANRAVANController.StaticCostumeIDs[0] = HHOGUI.HeadSlotID;
+			LANRAVANController.StaticCostumeIDs[2] = HHOGUI.BodySlotID;
+			LANRAVANController.StaticCostumeIDs[1] = HHOGUI.ArmsSlotID;
+			LANRAVANController.StaticCostumeIDs[3] = HHOGUI.LegsSlotID;
 		}
-		if (HHOGUI.CurrentHearts > HHOGUI.MaxHearts * (int)2)
+		if (HHOGUI.CurrentHearts > HHOGUI.MaxHearts * 2)
 		{
-			HHOGUI.CurrentHearts = (int)(HHOGUI.MaxHearts * (int)2);
+			HHOGUI.CurrentHearts = HHOGUI.MaxHearts * 2;
 		}
-		if (HHOGUI.CurrentMana > HHOGUI.MaxMana * (int)2)
+		if (HHOGUI.CurrentMana > HHOGUI.MaxMana * 2)
 		{
-			HHOGUI.CurrentMana = (int)(HHOGUI.MaxMana * (int)2);
+			HHOGUI.CurrentMana = HHOGUI.MaxMana * 2;
 		}
 		return;
 	}
@@ -493,33 +493,33 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 	{
 		if (!LANRAVANGeneralCommands.CurrentGameIsLoaded)
 		{
-			if (LANRAVANGeneralCommands.StrikePackageUnlocked == (int)0)
+			if (LANRAVANGeneralCommands.StrikePackageUnlocked == 0)
 			{
-				HHOGUI.BodySlotID = (int)0;
-				HHOGUI.ArmsSlotID = (int)0;
-				HHOGUI.HeadSlotID = (int)0;
-				HHOGUI.LegsSlotID = (int)0;
-				HHOGUI.Candies = (int)0;
-				HHOGUI.WeaponSlotSelected = (int)1;
-				HHOGUI.WeaponSlot1ID = (int)0;
-				HHOGUI.WeaponSlot2ID = (int)-1;
-				if (LANRAVANGeneralCommands.EndlessMode != (int)1)
+				HHOGUI.BodySlotID = 0;
+				HHOGUI.ArmsSlotID = 0;
+				HHOGUI.HeadSlotID = 0;
+				HHOGUI.LegsSlotID = 0;
+				HHOGUI.Candies = 0;
+				HHOGUI.WeaponSlotSelected = 1;
+				HHOGUI.WeaponSlot1ID = 0;
+				HHOGUI.WeaponSlot2ID = -1;
+				if (LANRAVANGeneralCommands.EndlessMode != 1)
 				{
-					HHOGUI.CurrentHearts = (int)12;
-					HHOGUI.AddedHeartMax = (int)0;
-					HHOGUI.AddedManaMax = (int)0;
+					HHOGUI.CurrentHearts = 12;
+					HHOGUI.AddedHeartMax = 0;
+					HHOGUI.AddedManaMax = 0;
 				}
-				HHOGUI.Arrows = (int)30;
-				HHOGUI.CurrentBar = (int)6;
+				HHOGUI.Arrows = 30;
+				HHOGUI.CurrentBar = 6;
 			}
 		}
-		if (LANRAVANGeneralCommands.EndlessMode == (int)0)
+		if (LANRAVANGeneralCommands.EndlessMode == 0)
 		{
-			HHOGUI.CurrentHearts = (int)15;
+			HHOGUI.CurrentHearts = 15;
 		}
 		yield return new UnityEngine.WaitForSeconds((float)0.1F);
 		this.Check = true;
-		yield return new UnityEngine.WaitForSeconds((float)25);
+		yield return new UnityEngine.WaitForSeconds(25);
 	}
 	
 	public virtual  System.Collections.IEnumerator DamageReset()
@@ -538,23 +538,23 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 			{
 				if (HHOGUI.ShowGUI == true)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)134, (float)190, (float)360), this.GUIBackGround[(int)2]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)154, (float)150, (float)50), this.GUIButton[(int)4]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)234, (float)150, (float)70), this.GUIButton[(int)5]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)234, (float)150, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 134, 190, 360), this.GUIBackGround[2]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(22, 154, 150, 50), this.GUIButton[4]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(22, 234, 150, 70), this.GUIButton[5]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(22, 234, 150, 70), string.Empty))
 					{
 						this.QuitMessageOpen = true;
 						this.SavingMessageOpen = false;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)314, (float)150, (float)70), this.GUIButton[(int)6]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)314, (float)150, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(22, 314, 150, 70), this.GUIButton[6]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(22, 314, 150, 70), string.Empty))
 					{
 						this.Clicked = true;
 						this.QuitMessageOpen = false;
 						this.SavingMessageOpen = true;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)394, (float)150, (float)70), this.GUIButton[(int)7]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)394, (float)150, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(22, 394, 150, 70), this.GUIButton[7]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(22, 394, 150, 70), string.Empty))
 					{
 						this.MenuActive = false;
 						this.QuitMessageOpen = false;
@@ -562,8 +562,8 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 					}
 					if (this.QuitMessageOpen == true)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)214, (float)205, (float)125), this.GUIBackGround[(int)3]);
-						if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)247, (float)294, (float)40, (float)40), string.Empty))
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 214, 205, 125), this.GUIBackGround[3]);
+						if (UnityEngine.GUI.Button(new UnityEngine.Rect(247, 294, 40, 40), string.Empty))
 						{
 							if (this.CommandCentre != null)
 							{
@@ -572,15 +572,15 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 							HHOGUI.CanTakeDamage = true;
 							LANRAVANGeneralCommands.CurrentGameIsLoaded = false;
 							HHOGUI.InventoryActive = false;
-							UnityEngine.Time.timeScale = (float)1;
+							UnityEngine.Time.timeScale = 1;
 							UnityEngine.Application.LoadLevel("LANRAVAN-MainMenu");
 						}
-						if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)332, (float)294, (float)40, (float)40), string.Empty))
+						if (UnityEngine.GUI.Button(new UnityEngine.Rect(332, 294, 40, 40), string.Empty))
 						{
 							this.QuitMessageOpen = false;
 						}
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)329, (float)205, (float)125), this.GUIBackGround[(int)5]);
-						UnityEngine.GUI.Box((UnityEngine.Rect)new UnityEngine.Rect((float)213, (float)340, (float)194, (float)114), this.MenuDesc);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 329, 205, 125), this.GUIBackGround[5]);
+						UnityEngine.GUI.Box(new UnityEngine.Rect(213, 340, 194, 114), this.MenuDesc);
 					}
 					if (this.SavingMessageOpen == true)
 					{
@@ -592,14 +592,14 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 								LANRAVANGeneralCommands.SaveCurrentFile = true;
 								this.Clicked = false;
 							}
-							UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)214, (float)205, (float)90), this.GUIBackGround[(int)6]);
+							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 214, 205, 90), this.GUIBackGround[6]);
 						}
 						else
 						{
-							UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)214, (float)205, (float)90), this.GUIBackGround[(int)4]);
+							UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 214, 205, 90), this.GUIBackGround[4]);
 						}
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)299, (float)205, (float)125), this.GUIBackGround[(int)5]);
-						UnityEngine.GUI.Box((UnityEngine.Rect)new UnityEngine.Rect((float)213, (float)309, (float)189, (float)114), this.SaveMenuDesc);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 299, 205, 125), this.GUIBackGround[5]);
+						UnityEngine.GUI.Box(new UnityEngine.Rect(213, 309, 189, 114), this.SaveMenuDesc);
 					}
 				}
 			}
@@ -609,8 +609,8 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 				{
 					if (HHOGUI.ShowGUI == true)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)134, (float)180, (float)30), this.GUIButton[(int)0]);
-						if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)134, (float)180, (float)30), "Inventory"))
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 134, 180, 30), this.GUIButton[0]);
+						if (UnityEngine.GUI.Button(new UnityEngine.Rect(2, 134, 180, 30), "Inventory"))
 						{
 							if (!LANRAVANController.Pathetic)
 							{
@@ -621,29 +621,29 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)134, (float)360, (float)360), this.GUIBackGround[(int)0]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)192, (float)154, (float)150, (float)320), this.GUIBackGround[(int)1]);
-					if (this.TextureProperty == (int)0)
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 134, 360, 360), this.GUIBackGround[0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(192, 154, 150, 320), this.GUIBackGround[1]);
+					if (this.TextureProperty == 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)164, (float)130, (float)130), this.Image);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(202, 164, 130, 130), this.Image);
 					}
-					if (this.TextureProperty == (int)1)
+					if (this.TextureProperty == 1)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)232, (float)164, (float)70, (float)130), this.Image);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(232, 164, 70, 130), this.Image);
 					}
-					UnityEngine.GUI.Box((UnityEngine.Rect)new UnityEngine.Rect((float)202, (float)336, (float)130, (float)130), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this.Desc[0], this.Desc[1]), this.Desc[2]), this.Desc[3]), this.Desc[4]), this.Desc[5]), this.Desc[6]), this.Desc[7]), this.Desc[8]));
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)154, (float)20, (float)20), this.GUIButton[(int)2]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)22, (float)154, (float)20, (float)20), string.Empty))
+					UnityEngine.GUI.Box(new UnityEngine.Rect(202, 336, 130, 130), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this.Desc[0], this.Desc[1]), this.Desc[2]), this.Desc[3]), this.Desc[4]), this.Desc[5]), this.Desc[6]), this.Desc[7]), this.Desc[8]));
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(22, 154, 20, 20), this.GUIButton[2]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(22, 154, 20, 20), string.Empty))
 					{
 						HHOGUI.InventoryActive = false;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)354, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)62, (float)364, (float)50, (float)50), this.CollectibleTextures[(int)0]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)62, (float)364, (float)50, (float)50), HHOGUI.Candies.ToString()))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(52, 354, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(62, 364, 50, 50), this.CollectibleTextures[0]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(62, 364, 50, 50), HHOGUI.Candies.ToString()))
 					{
-						this.TextureProperty = (int)0;
-						this.Image = this.CollectibleTextures[(int)0];
-						this.Desc[0] = this.CollectibleDesc[(int)0];
+						this.TextureProperty = 0;
+						this.Image = this.CollectibleTextures[0];
+						this.Desc[0] = this.CollectibleDesc[0];
 						this.Desc[1] = HHOGUI.Candies.ToString();
 						this.Desc[2] = ".";
 						this.Desc[3] = string.Empty;
@@ -653,13 +653,13 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)354, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)122, (float)364, (float)50, (float)50), this.CollectibleTextures[(int)1]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)122, (float)364, (float)50, (float)50), HHOGUI.Arrows.ToString()))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(112, 354, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(122, 364, 50, 50), this.CollectibleTextures[1]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(122, 364, 50, 50), HHOGUI.Arrows.ToString()))
 					{
-						this.TextureProperty = (int)0;
-						this.Image = this.CollectibleTextures[(int)1];
-						this.Desc[0] = this.CollectibleDesc[(int)1];
+						this.TextureProperty = 0;
+						this.Image = this.CollectibleTextures[1];
+						this.Desc[0] = this.CollectibleDesc[1];
 						this.Desc[1] = HHOGUI.Arrows.ToString();
 						this.Desc[2] = ".";
 						this.Desc[3] = string.Empty;
@@ -669,16 +669,16 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)67, (float)429, (float)100, (float)50), this.GUIButton[(int)3]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)67, (float)429, (float)100, (float)50), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(67, 429, 100, 50), this.GUIButton[3]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(67, 429, 100, 50), string.Empty))
 					{
 						this.MenuActive = true;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)154, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)62, (float)164, (float)50, (float)50), this.HeadTextures[HHOGUI.HeadSlotID]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)154, (float)70, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(52, 154, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(62, 164, 50, 50), this.HeadTextures[HHOGUI.HeadSlotID]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(52, 154, 70, 70), string.Empty))
 					{
-						this.TextureProperty = (int)0;
+						this.TextureProperty = 0;
 						this.Image = this.HeadTextures[HHOGUI.HeadSlotID];
 						this.Desc[0] = this.HeadDesc[HHOGUI.HeadSlotID];
 						this.Desc[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition("\n \n", this.BuffNames[this.CostumeBuffIDs[HHOGUI.HeadSlotID]]);
@@ -690,11 +690,11 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)154, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)132, (float)164, (float)30, (float)50), this.WeaponTextures[HHOGUI.WeaponSlot1ID]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)154, (float)70, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(112, 154, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(132, 164, 30, 50), this.WeaponTextures[HHOGUI.WeaponSlot1ID]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(112, 154, 70, 70), string.Empty))
 					{
-						this.TextureProperty = (int)1;
+						this.TextureProperty = 1;
 						this.Image = this.WeaponTextures[HHOGUI.WeaponSlot1ID];
 						this.Desc[0] = this.ItemDescription[HHOGUI.WeaponSlot1ID];
 						this.Desc[1] = "\n DAMAGE: ";
@@ -706,11 +706,11 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = "\n KNOCKBACK: ";
 						this.Desc[8] = Boo.Lang.Runtime.RuntimeServices.op_Addition(LANRAVANController.WeaponKnockbackS[HHOGUI.WeaponSlot1ID].ToString(), "         ");
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)214, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)62, (float)224, (float)50, (float)50), this.BodyTextures[HHOGUI.BodySlotID]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)214, (float)70, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(52, 214, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(62, 224, 50, 50), this.BodyTextures[HHOGUI.BodySlotID]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(52, 214, 70, 70), string.Empty))
 					{
-						this.TextureProperty = (int)0;
+						this.TextureProperty = 0;
 						this.Image = this.BodyTextures[HHOGUI.BodySlotID];
 						this.Desc[0] = this.BodyDesc[HHOGUI.BodySlotID];
 						this.Desc[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition("\n \n", this.BuffNames[this.CostumeBuffIDs[HHOGUI.BodySlotID]]);
@@ -722,11 +722,11 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)214, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)122, (float)224, (float)50, (float)50), this.ArmsTextures[HHOGUI.ArmsSlotID]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)214, (float)70, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(112, 214, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(122, 224, 50, 50), this.ArmsTextures[HHOGUI.ArmsSlotID]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(112, 214, 70, 70), string.Empty))
 					{
-						this.TextureProperty = (int)0;
+						this.TextureProperty = 0;
 						this.Image = this.ArmsTextures[HHOGUI.ArmsSlotID];
 						this.Desc[0] = this.ArmsDesc[HHOGUI.ArmsSlotID];
 						this.Desc[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition("\n \n", this.BuffNames[this.CostumeBuffIDs[HHOGUI.ArmsSlotID]]);
@@ -738,11 +738,11 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)274, (float)70, (float)70), this.GUIButton[(int)1]);
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)62, (float)284, (float)50, (float)50), this.LegsTextures[HHOGUI.LegsSlotID]);
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)52, (float)274, (float)70, (float)70), string.Empty))
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(52, 274, 70, 70), this.GUIButton[1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(62, 284, 50, 50), this.LegsTextures[HHOGUI.LegsSlotID]);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(52, 274, 70, 70), string.Empty))
 					{
-						this.TextureProperty = (int)0;
+						this.TextureProperty = 0;
 						this.Image = this.LegsTextures[HHOGUI.LegsSlotID];
 						this.Desc[0] = this.LegsDesc[HHOGUI.LegsSlotID];
 						this.Desc[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition("\n \n", this.BuffNames[this.CostumeBuffIDs[HHOGUI.LegsSlotID]]);
@@ -754,14 +754,14 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 						this.Desc[7] = string.Empty;
 						this.Desc[8] = string.Empty;
 					}
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)274, (float)70, (float)70), this.GUIButton[(int)1]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(112, 274, 70, 70), this.GUIButton[1]);
 					if (HHOGUI.WeaponSlot2ID > -1)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)132, (float)284, (float)30, (float)50), this.WeaponTextures[HHOGUI.WeaponSlot2ID]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(132, 284, 30, 50), this.WeaponTextures[HHOGUI.WeaponSlot2ID]);
 					}
-					if (UnityEngine.GUI.Button((UnityEngine.Rect)new UnityEngine.Rect((float)112, (float)274, (float)70, (float)70), string.Empty) && HHOGUI.WeaponSlot2ID > -1)
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(112, 274, 70, 70), string.Empty) && HHOGUI.WeaponSlot2ID > -1)
 					{
-						this.TextureProperty = (int)1;
+						this.TextureProperty = 1;
 						this.Image = this.WeaponTextures[HHOGUI.WeaponSlot2ID];
 						this.Desc[0] = this.ItemDescription[HHOGUI.WeaponSlot2ID];
 						this.Desc[1] = "\n DAMAGE: ";
@@ -779,278 +779,278 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 			{
 				if (HHOGUI.CurrentBar - 0 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 0)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 0]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 2 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 2)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 2]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 4 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 4)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 4]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 6 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 6)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 6]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 8 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 8)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 8]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 10 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 10)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 10]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.CurrentBar - 12 > 0)
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)2, (float)40, (float)40), this.BarTexture[(int)(HHOGUI.CurrentBar - 12)]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 2, 40, 40), this.BarTexture[HHOGUI.CurrentBar - 12]);
 				}
 				else
 				{
-					UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)2, (float)40, (float)40), this.BarTexture[(int)0]);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 2, 40, 40), this.BarTexture[0]);
 				}
 				if (HHOGUI.MaxHearts > 0)
 				{
 					if (HHOGUI.CurrentHearts - 0 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 0)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 0]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 1)
 				{
 					if (HHOGUI.CurrentHearts - 2 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 2)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 2]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 2)
 				{
 					if (HHOGUI.CurrentHearts - 4 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 4)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 4]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 3)
 				{
 					if (HHOGUI.CurrentHearts - 6 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 6)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 6]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 4)
 				{
 					if (HHOGUI.CurrentHearts - 8 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 8)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 8]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 5)
 				{
 					if (HHOGUI.CurrentHearts - 10 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 10)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 10]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 6)
 				{
 					if (HHOGUI.CurrentHearts - 12 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 12)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 12]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 7)
 				{
 					if (HHOGUI.CurrentHearts - 14 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)296, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 14)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(296, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 14]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)296, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(296, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 8)
 				{
 					if (HHOGUI.CurrentHearts - 16 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)338, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 16)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(338, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 16]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)338, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(338, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxHearts > 9)
 				{
 					if (HHOGUI.CurrentHearts - 18 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)380, (float)46, (float)40, (float)40), this.HeartTexture[(int)(HHOGUI.CurrentHearts - 18)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(380, 46, 40, 40), this.HeartTexture[HHOGUI.CurrentHearts - 18]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)380, (float)46, (float)40, (float)40), this.HeartTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(380, 46, 40, 40), this.HeartTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 0)
 				{
 					if (HHOGUI.CurrentMana - 0 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 0)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 0]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)2, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(2, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 1)
 				{
 					if (HHOGUI.CurrentMana - 2 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 2)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 2]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)44, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(44, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 2)
 				{
 					if (HHOGUI.CurrentMana - 4 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 4)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 4]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)86, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(86, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 3)
 				{
 					if (HHOGUI.CurrentMana - 6 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 6)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 6]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)128, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(128, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 4)
 				{
 					if (HHOGUI.CurrentMana - 8 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 8)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 8]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)170, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(170, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 5)
 				{
 					if (HHOGUI.CurrentMana - 10 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 10)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 10]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)212, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(212, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 6)
 				{
 					if (HHOGUI.CurrentMana - 12 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 12)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 12]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)254, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(254, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 7)
 				{
 					if (HHOGUI.CurrentMana - 14 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)296, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 14)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(296, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 14]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)296, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(296, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 8)
 				{
 					if (HHOGUI.CurrentMana - 16 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)338, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 16)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(338, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 16]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)338, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(338, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 				if (HHOGUI.MaxMana > 9)
 				{
 					if (HHOGUI.CurrentMana - 18 > 0)
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)380, (float)90, (float)40, (float)40), this.ManaTexture[(int)(HHOGUI.CurrentMana - 18)]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(380, 90, 40, 40), this.ManaTexture[HHOGUI.CurrentMana - 18]);
 					}
 					else
 					{
-						UnityEngine.GUI.DrawTexture((UnityEngine.Rect)new UnityEngine.Rect((float)380, (float)90, (float)40, (float)40), this.ManaTexture[(int)0]);
+						UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(380, 90, 40, 40), this.ManaTexture[0]);
 					}
 				}
 			}
@@ -1063,78 +1063,78 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		if (this.HeadPiece == true)
 		{
 			this.HeadPiece = false;
-			LANRAVANController.BuffAmounts1[(int)0] = 0;
-			LANRAVANController.BuffAmounts1[(int)1] = 0;
-			LANRAVANController.BuffAmounts1[(int)2] = 0;
-			LANRAVANController.BuffAmounts1[(int)3] = 0;
-			LANRAVANController.BuffAmounts1[(int)4] = 0;
-			LANRAVANController.BuffAmounts1[(int)5] = 0;
-			LANRAVANController.BuffAmounts1[(int)6] = 0;
-			LANRAVANController.BuffAmounts1[(int)7] = 0;
-			LANRAVANController.BuffAmounts1[(int)8] = 0;
-			LANRAVANController.BuffAmounts1[(int)9] = 0;
-			LANRAVANController.BuffAmounts1[(int)10] = 0;
-			LANRAVANController.BuffAmounts1[(int)11] = 0;
-			LANRAVANController.BuffAmounts1[(int)12] = 0;
-			LANRAVANController.BuffAmounts1[(int)13] = 0;
-			LANRAVANController.BuffAmounts1[(int)14] = 0;
+			LANRAVANController.BuffAmounts1[0] = 0;
+			LANRAVANController.BuffAmounts1[1] = 0;
+			LANRAVANController.BuffAmounts1[2] = 0;
+			LANRAVANController.BuffAmounts1[3] = 0;
+			LANRAVANController.BuffAmounts1[4] = 0;
+			LANRAVANController.BuffAmounts1[5] = 0;
+			LANRAVANController.BuffAmounts1[6] = 0;
+			LANRAVANController.BuffAmounts1[7] = 0;
+			LANRAVANController.BuffAmounts1[8] = 0;
+			LANRAVANController.BuffAmounts1[9] = 0;
+			LANRAVANController.BuffAmounts1[10] = 0;
+			LANRAVANController.BuffAmounts1[11] = 0;
+			LANRAVANController.BuffAmounts1[12] = 0;
+			LANRAVANController.BuffAmounts1[13] = 0;
+			LANRAVANController.BuffAmounts1[14] = 0;
 		}
 		if (this.ArmPiece == true)
 		{
 			this.ArmPiece = false;
-			LANRAVANController.BuffAmounts2[(int)0] = 0;
-			LANRAVANController.BuffAmounts2[(int)1] = 0;
-			LANRAVANController.BuffAmounts2[(int)2] = 0;
-			LANRAVANController.BuffAmounts2[(int)3] = 0;
-			LANRAVANController.BuffAmounts2[(int)4] = 0;
-			LANRAVANController.BuffAmounts2[(int)5] = 0;
-			LANRAVANController.BuffAmounts2[(int)6] = 0;
-			LANRAVANController.BuffAmounts2[(int)7] = 0;
-			LANRAVANController.BuffAmounts2[(int)8] = 0;
-			LANRAVANController.BuffAmounts2[(int)9] = 0;
-			LANRAVANController.BuffAmounts2[(int)10] = 0;
-			LANRAVANController.BuffAmounts2[(int)11] = 0;
-			LANRAVANController.BuffAmounts2[(int)12] = 0;
-			LANRAVANController.BuffAmounts2[(int)13] = 0;
-			LANRAVANController.BuffAmounts2[(int)14] = 0;
+			LANRAVANController.BuffAmounts2[0] = 0;
+			LANRAVANController.BuffAmounts2[1] = 0;
+			LANRAVANController.BuffAmounts2[2] = 0;
+			LANRAVANController.BuffAmounts2[3] = 0;
+			LANRAVANController.BuffAmounts2[4] = 0;
+			LANRAVANController.BuffAmounts2[5] = 0;
+			LANRAVANController.BuffAmounts2[6] = 0;
+			LANRAVANController.BuffAmounts2[7] = 0;
+			LANRAVANController.BuffAmounts2[8] = 0;
+			LANRAVANController.BuffAmounts2[9] = 0;
+			LANRAVANController.BuffAmounts2[10] = 0;
+			LANRAVANController.BuffAmounts2[11] = 0;
+			LANRAVANController.BuffAmounts2[12] = 0;
+			LANRAVANController.BuffAmounts2[13] = 0;
+			LANRAVANController.BuffAmounts2[14] = 0;
 		}
 		if (this.BodyPiece == true)
 		{
 			this.BodyPiece = false;
-			LANRAVANController.BuffAmounts3[(int)0] = 0;
-			LANRAVANController.BuffAmounts3[(int)1] = 0;
-			LANRAVANController.BuffAmounts3[(int)2] = 0;
-			LANRAVANController.BuffAmounts3[(int)3] = 0;
-			LANRAVANController.BuffAmounts3[(int)4] = 0;
-			LANRAVANController.BuffAmounts3[(int)5] = 0;
-			LANRAVANController.BuffAmounts3[(int)6] = 0;
-			LANRAVANController.BuffAmounts3[(int)7] = 0;
-			LANRAVANController.BuffAmounts3[(int)8] = 0;
-			LANRAVANController.BuffAmounts3[(int)9] = 0;
-			LANRAVANController.BuffAmounts3[(int)10] = 0;
-			LANRAVANController.BuffAmounts3[(int)11] = 0;
-			LANRAVANController.BuffAmounts3[(int)12] = 0;
-			LANRAVANController.BuffAmounts3[(int)13] = 0;
-			LANRAVANController.BuffAmounts3[(int)14] = 0;
+			LANRAVANController.BuffAmounts3[0] = 0;
+			LANRAVANController.BuffAmounts3[1] = 0;
+			LANRAVANController.BuffAmounts3[2] = 0;
+			LANRAVANController.BuffAmounts3[3] = 0;
+			LANRAVANController.BuffAmounts3[4] = 0;
+			LANRAVANController.BuffAmounts3[5] = 0;
+			LANRAVANController.BuffAmounts3[6] = 0;
+			LANRAVANController.BuffAmounts3[7] = 0;
+			LANRAVANController.BuffAmounts3[8] = 0;
+			LANRAVANController.BuffAmounts3[9] = 0;
+			LANRAVANController.BuffAmounts3[10] = 0;
+			LANRAVANController.BuffAmounts3[11] = 0;
+			LANRAVANController.BuffAmounts3[12] = 0;
+			LANRAVANController.BuffAmounts3[13] = 0;
+			LANRAVANController.BuffAmounts3[14] = 0;
 		}
 		if (this.LegPiece == true)
 		{
 			this.LegPiece = false;
-			LANRAVANController.BuffAmounts4[(int)0] = 0;
-			LANRAVANController.BuffAmounts4[(int)1] = 0;
-			LANRAVANController.BuffAmounts4[(int)2] = 0;
-			LANRAVANController.BuffAmounts4[(int)3] = 0;
-			LANRAVANController.BuffAmounts4[(int)4] = 0;
-			LANRAVANController.BuffAmounts4[(int)5] = 0;
-			LANRAVANController.BuffAmounts4[(int)6] = 0;
-			LANRAVANController.BuffAmounts4[(int)7] = 0;
-			LANRAVANController.BuffAmounts4[(int)8] = 0;
-			LANRAVANController.BuffAmounts4[(int)9] = 0;
-			LANRAVANController.BuffAmounts4[(int)10] = 0;
-			LANRAVANController.BuffAmounts4[(int)11] = 0;
-			LANRAVANController.BuffAmounts4[(int)12] = 0;
-			LANRAVANController.BuffAmounts4[(int)13] = 0;
-			LANRAVANController.BuffAmounts4[(int)14] = 0;
+			LANRAVANController.BuffAmounts4[0] = 0;
+			LANRAVANController.BuffAmounts4[1] = 0;
+			LANRAVANController.BuffAmounts4[2] = 0;
+			LANRAVANController.BuffAmounts4[3] = 0;
+			LANRAVANController.BuffAmounts4[4] = 0;
+			LANRAVANController.BuffAmounts4[5] = 0;
+			LANRAVANController.BuffAmounts4[6] = 0;
+			LANRAVANController.BuffAmounts4[7] = 0;
+			LANRAVANController.BuffAmounts4[8] = 0;
+			LANRAVANController.BuffAmounts4[9] = 0;
+			LANRAVANController.BuffAmounts4[10] = 0;
+			LANRAVANController.BuffAmounts4[11] = 0;
+			LANRAVANController.BuffAmounts4[12] = 0;
+			LANRAVANController.BuffAmounts4[13] = 0;
+			LANRAVANController.BuffAmounts4[14] = 0;
 		}
 		yield return new UnityEngine.WaitForSeconds((float)0.01F);
 		LANRAVANController.BuffAmounts1[this.CostumeBuffIDs[HHOGUI.HeadSlotID]] = this.CostumeBuffAmounts[HHOGUI.HeadSlotID];

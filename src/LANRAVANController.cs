@@ -352,15 +352,15 @@ public class LANRAVANController : MonoBehaviour
 	{
 		if (!((WeaponDamage[116]) == null))
 		{
-			WeaponDamage[116] = (int)(8f * (1f + (float)LANRAVANDoorCommand.StagesGoneThrough / 3f));
+			WeaponDamage[116] = (int)(8f * (1f + LANRAVANDoorCommand.StagesGoneThrough / 3f));
 		}
 		if (!((WeaponDamage[117]) == null))
 		{
-			WeaponDamage[117] = (int)(6f * (1f + (float)LANRAVANDoorCommand.StagesGoneThrough / 3f));
+			WeaponDamage[117] = (int)(6f * (1f + LANRAVANDoorCommand.StagesGoneThrough / 3f));
 		}
 		if (!((WeaponDamage[119]) == null))
 		{
-			WeaponDamage[119] = (int)(3f * (1f + (float)LANRAVANDoorCommand.StagesGoneThrough / 3f));
+			WeaponDamage[119] = (int)(3f * (1f + LANRAVANDoorCommand.StagesGoneThrough / 3f));
 		}
 		if (!((WeaponKnockback[115]) == null))
 		{
@@ -368,9 +368,9 @@ public class LANRAVANController : MonoBehaviour
 		}
 		if ((LANRAVANGeneralCommands.EndlessMode == 0))
 		{
-			if ((HHOGUI.CurrentHearts < (HHOGUI.MaxHearts * 2)) && !((float)HeartsToAdd >= (4f + TotalBuffs[2])))
+			if ((HHOGUI.CurrentHearts < (HHOGUI.MaxHearts * 2)) && !(HeartsToAdd >= (4f + TotalBuffs[2])))
 			{
-				if ((float)ResetAddHearts >= (10 + (LANRAVANGeneralCommands.GameDifficulty * 2)))
+				if (ResetAddHearts >= (10 + (LANRAVANGeneralCommands.GameDifficulty * 2)))
 				{
 					ResetAddHearts = 0;
 					HHOGUI.CurrentHearts++;
@@ -615,11 +615,11 @@ public class LANRAVANController : MonoBehaviour
 			}
 			if ((FacingRight))
 			{
-				GroupedTextures.transform.localScale = new Vector3((float)1, (float)1, (float)1);
+				GroupedTextures.transform.localScale = new Vector3(1, 1, 1);
 			}
 			if ((FacingLeft))
 			{
-				GroupedTextures.transform.localScale = new Vector3((float)(-1), (float)1, (float)1);
+				GroupedTextures.transform.localScale = new Vector3(-1, 1, 1);
 			}
 			if (!SwingAttacking)
 			{
@@ -942,7 +942,7 @@ public class LANRAVANController : MonoBehaviour
 			RaycastEnemy = false;
 			if (!Throwing)
 			{
-				if ((FacingRight && Physics.Raycast(TraPoint[4].position, new Vector3((float)1, (float)0, (float)0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy"))
+				if ((FacingRight && Physics.Raycast(TraPoint[4].position, new Vector3(1, 0, 0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy"))
 				{
 					if (!DealDouble)
 					{
@@ -964,7 +964,7 @@ public class LANRAVANController : MonoBehaviour
 					}
 					DamageEnemy();
 				}
-				if ((FacingLeft && Physics.Raycast(TraPoint[5].position, new Vector3((float)(-1), (float)0, (float)0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy"))
+				if ((FacingLeft && Physics.Raycast(TraPoint[5].position, new Vector3(-1, 0, 0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy"))
 				{
 					if (!DealDouble)
 					{
@@ -992,7 +992,7 @@ public class LANRAVANController : MonoBehaviour
 				if ((ThrowingLeft))
 				{
 					ThrowingLeft = false;
-					if (Physics.Raycast(TraPoint[5].position, new Vector3((float)(-1), (float)0, (float)0), out hit, (float)5))
+					if (Physics.Raycast(TraPoint[5].position, new Vector3(-1, 0, 0), out hit, 5))
 					{
 						SI = (GameObject)Instantiate(Loot, hit.transform.position, hit.transform.rotation);
 						SI.name = (ThrownWeapon + 116).ToString();
@@ -1022,7 +1022,7 @@ public class LANRAVANController : MonoBehaviour
 				if ((ThrowingRight))
 				{
 					ThrowingRight = false;
-					if (Physics.Raycast(TraPoint[4].position, new Vector3((float)1, (float)0, (float)0), out hit, (float)5))
+					if (Physics.Raycast(TraPoint[4].position, new Vector3(1, 0, 0), out hit, 5))
 					{
 						SI = (GameObject)Instantiate(Loot, hit.transform.position, hit.transform.rotation);
 						SI.name = (ThrownWeapon + 116).ToString();
@@ -1057,7 +1057,7 @@ public class LANRAVANController : MonoBehaviour
 		{
 			StartCoroutine(ResetThrust());
 			ThrustReset = false;
-			if (Physics.Raycast(TraPoint[4].position, new Vector3((float)1, (float)0, (float)0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy")
+			if (Physics.Raycast(TraPoint[4].position, new Vector3(1, 0, 0), out hit, WeaponProperties[3]) && hit.collider.transform.tag == "Enemy")
 			{
 				Vector3 velocity = hit.rigidbody.velocity;
 				velocity.y = WeaponProperties[5] * 1.25f + TotalBuffs[4];
@@ -1072,7 +1072,7 @@ public class LANRAVANController : MonoBehaviour
 		{
 			StartCoroutine(ResetThrust());
 			ThrustReset = false;
-			if ((Physics.Raycast(TraPoint[5].position, new Vector3((float)(-1), (float)0, (float)0), out hit, WeaponProperties[3]) && 
+			if ((Physics.Raycast(TraPoint[5].position, new Vector3(-1, 0, 0), out hit, WeaponProperties[3]) && 
 				hit.collider.transform.tag == "Enemy"))
 			{
 				Vector3 velocity = hit.rigidbody.velocity;
@@ -1084,7 +1084,7 @@ public class LANRAVANController : MonoBehaviour
 				DamageEnemy();
 			}
 		}
-		if ((Physics.Raycast(TraPoint[1].position, new Vector3((float)1, (float)0, (float)0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3((float)1, (float)0, (float)0), 0.5f)))
+		if ((Physics.Raycast(TraPoint[1].position, new Vector3(1, 0, 0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3(1, 0, 0), 0.5f)))
 		{
 			CanMoveRight = false;
 		}
@@ -1092,7 +1092,7 @@ public class LANRAVANController : MonoBehaviour
 		{
 			CanMoveRight = true;
 		}
-		if ((Physics.Raycast(TraPoint[1].position, new Vector3((float)(-1), (float)0, (float)0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3((float)(-1), (float)0, (float)0), 0.5f)))
+		if ((Physics.Raycast(TraPoint[1].position, new Vector3(-1, 0, 0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3(-1, 0, 0), 0.5f)))
 		{
 			CanMoveLeft = false;
 		}
@@ -1100,7 +1100,7 @@ public class LANRAVANController : MonoBehaviour
 		{
 			CanMoveLeft = true;
 		}
-		if ((Physics.Raycast(TraPoint[0].position, new Vector3((float)0, (float)(-1), (float)0), 0.2f) || Physics.Raycast(TraPoint[3].position, new Vector3((float)0, (float)(-1), (float)0), 0.2f)))
+		if ((Physics.Raycast(TraPoint[0].position, new Vector3(0, -1, 0), 0.2f) || Physics.Raycast(TraPoint[3].position, new Vector3(0, -1, 0), 0.2f)))
 		{
 			Grounded = true;
 		}
@@ -1383,7 +1383,7 @@ public class LANRAVANController : MonoBehaviour
 					Throwing = false;
 				}
 				int chance = UnityEngine.Random.Range(0, 100);
-				if ((AIToDamage == "HHOAI" && !((float)chance >= TotalBuffs[13]) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(hit.collider.GetComponent(AIToDamage), "HasHead"), true)))
+				if ((AIToDamage == "HHOAI" && !(chance >= TotalBuffs[13]) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(hit.collider.GetComponent(AIToDamage), "HasHead"), true)))
 				{
 					RuntimeServices.SetProperty(hit.collider.GetComponent(AIToDamage), "Decapitate", true);
 				}

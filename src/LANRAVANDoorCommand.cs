@@ -99,7 +99,7 @@ public class LANRAVANDoorCommand : MonoBehaviour
 		{
 			if (CurrentHall == null)
 			{
-				IO = (GameObject)Instantiate(NextRoomToSpawn);
+				IO = Instantiate(NextRoomToSpawn);
 				Vector3 y;
 				float x;
 				x = 0;

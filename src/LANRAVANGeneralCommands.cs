@@ -301,7 +301,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 
 			if (!MenuCommands)
 			{
-				UnityEngine.GameObject x = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(LANRAVANDoorCommand.NextRoomToSpawn);
+				UnityEngine.GameObject x = UnityEngine.Object.Instantiate(LANRAVANDoorCommand.NextRoomToSpawn);
 				x.transform.position = (new UnityEngine.Vector3(0,x.transform.position.y,x.transform.position.z));
 				x.transform.position = (new UnityEngine.Vector3(x.transform.position.x,x.transform.position.y,0.8682469f));
 				LANRAVANDoorCommand.CurrentHall = x;

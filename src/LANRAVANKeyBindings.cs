@@ -25,7 +25,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[0] = (char)KeyBindingsFine[0];
+			KeyBindings[0] = KeyBindingsFine[0];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB2") != 0)
 		{
@@ -33,7 +33,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[1] = (char)KeyBindingsFine[1];
+			KeyBindings[1] = KeyBindingsFine[1];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB3") != 0)
 		{
@@ -41,7 +41,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[2] = (char)KeyBindingsFine[2];
+			KeyBindings[2] = KeyBindingsFine[2];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB4") != 0)
 		{
@@ -49,7 +49,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[3] = (char)KeyBindingsFine[3];
+			KeyBindings[3] = KeyBindingsFine[3];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB5") != 0)
 		{
@@ -57,7 +57,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[4] = (char)KeyBindingsFine[4];
+			KeyBindings[4] = KeyBindingsFine[4];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB6") != 0)
 		{
@@ -65,7 +65,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[5] = (char)KeyBindingsFine[5];
+			KeyBindings[5] = KeyBindingsFine[5];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB7") != 0)
 		{
@@ -73,7 +73,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[6] = (char)KeyBindingsFine[6];
+			KeyBindings[6] = KeyBindingsFine[6];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB8") != 0)
 		{
@@ -81,7 +81,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[7] = (char)KeyBindingsFine[7];
+			KeyBindings[7] = KeyBindingsFine[7];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB9") != 0)
 		{
@@ -89,7 +89,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[8] = (char)KeyBindingsFine[8];
+			KeyBindings[8] = KeyBindingsFine[8];
 		}
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB10") != 0)
 		{
@@ -97,7 +97,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		}
 		else
 		{
-			KeyBindings[9] = (char)KeyBindingsFine[9];
+			KeyBindings[9] = KeyBindingsFine[9];
 		}
 		StaticKeyBindings = KeyBindings;
 		if (MainMenu == flag)
@@ -120,7 +120,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		if (KeyToChange > -1)
 		{
 			((TextMesh)Texts[KeyToChange].GetComponent(typeof(TextMesh))).text = KeyBindings[11].ToString();
-			KeyBindings[KeyToChange] = (char)KeyBindings[11];
+			KeyBindings[KeyToChange] = KeyBindings[11];
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Input.inputString);
 			while (enumerator.MoveNext())
 			{

@@ -79,27 +79,27 @@ public class LANRAVANShopCase : MonoBehaviour
 					// Random.Range with ints excludes the upper bound; with 10 entries and
 					// TierHelp[0] = 0 the index is 0 to 6, so the last three ids stay out until
 					// TierHelp raises the limit.
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier1).Length - 3 + LANRAVANGeneralCommands.TierHelp[0]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier1.Length - 3 + LANRAVANGeneralCommands.TierHelp[0]);
 				}
 				if (TierNumber == 2)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier2).Length - 6 + LANRAVANGeneralCommands.TierHelp[1]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier2.Length - 6 + LANRAVANGeneralCommands.TierHelp[1]);
 				}
 				if (TierNumber == 3)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier3).Length - 8 + LANRAVANGeneralCommands.TierHelp[2]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier3.Length - 8 + LANRAVANGeneralCommands.TierHelp[2]);
 				}
 				if (TierNumber == 4)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length - 3 + LANRAVANGeneralCommands.TierHelp[3]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier4.Length - 3 + LANRAVANGeneralCommands.TierHelp[3]);
 				}
 				if (TierNumber == 5)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier5).Length - 8 + LANRAVANGeneralCommands.TierHelp[4]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier5.Length - 8 + LANRAVANGeneralCommands.TierHelp[4]);
 				}
 				if (TierNumber == 6)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length - 8 + LANRAVANGeneralCommands.TierHelp[5]);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier6.Length - 8 + LANRAVANGeneralCommands.TierHelp[5]);
 				}
 			}
 			else
@@ -107,27 +107,27 @@ public class LANRAVANShopCase : MonoBehaviour
 				ImageObject[1].active = true;
 				if (TierNumber == 1)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier1).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier1.Length);
 				}
 				if (TierNumber == 2)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier2).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier2.Length);
 				}
 				if (TierNumber == 3)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier3).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier3.Length);
 				}
 				if (TierNumber == 4)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier4.Length);
 				}
 				if (TierNumber == 5)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier5).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier5.Length);
 				}
 				if (TierNumber == 6)
 				{
-					RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length);
+					RandomNumber = UnityEngine.Random.Range(0, LootInTier6.Length);
 				}
 			}
 		}
@@ -407,70 +407,70 @@ public class LANRAVANShopCase : MonoBehaviour
 		}
 		// The prefab must have children named Spawn, NText, Text and StoreID/ID0; loot stands also
 		// need StoreID/ID1.
-		Spawn = ((Transform)transform.Find("Spawn")).transform;
-		NumberObject = ((Transform)transform.Find("NText")).gameObject;
-		TextObject = ((Transform)transform.Find("Text")).gameObject;
+		Spawn = transform.Find("Spawn").transform;
+		NumberObject = transform.Find("NText").gameObject;
+		TextObject = transform.Find("Text").gameObject;
 		if (!IsArrows && !IsAlly)
 		{
 			// ImageObject must already have two slots, since only elements are assigned here;
 			// arrow and ally stands fill only slot 1.
-			ImageObject[0] = ((Transform)transform.Find("StoreID/ID1")).gameObject;
+			ImageObject[0] = transform.Find("StoreID/ID1").gameObject;
 		}
-		ImageObject[1] = ((Transform)transform.Find("StoreID/ID0")).gameObject;
+		ImageObject[1] = transform.Find("StoreID/ID0").gameObject;
 		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
 		// Rolls the first offer; Update reuses this index until a c+t reroll.
 		if (!ClothesStand)
 		{
 			if (TierNumber == 1)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier1).Length - 3 + LANRAVANGeneralCommands.TierHelp[0]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier1.Length - 3 + LANRAVANGeneralCommands.TierHelp[0]);
 			}
 			if (TierNumber == 2)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier2).Length - 6 + LANRAVANGeneralCommands.TierHelp[1]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier2.Length - 6 + LANRAVANGeneralCommands.TierHelp[1]);
 			}
 			if (TierNumber == 3)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier3).Length - 8 + LANRAVANGeneralCommands.TierHelp[2]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier3.Length - 8 + LANRAVANGeneralCommands.TierHelp[2]);
 			}
 			if (TierNumber == 4)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length - 3 + LANRAVANGeneralCommands.TierHelp[3]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier4.Length - 3 + LANRAVANGeneralCommands.TierHelp[3]);
 			}
 			if (TierNumber == 5)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier5).Length - 8 + LANRAVANGeneralCommands.TierHelp[4]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier5.Length - 8 + LANRAVANGeneralCommands.TierHelp[4]);
 			}
 			if (TierNumber == 6)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length - 8 + LANRAVANGeneralCommands.TierHelp[5]);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier6.Length - 8 + LANRAVANGeneralCommands.TierHelp[5]);
 			}
 		}
 		else
 		{
 			if (TierNumber == 1)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier1).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier1.Length);
 			}
 			if (TierNumber == 2)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier2).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier2.Length);
 			}
 			if (TierNumber == 3)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier3).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier3.Length);
 			}
 			if (TierNumber == 4)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier4).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier4.Length);
 			}
 			if (TierNumber == 5)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier5).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier5.Length);
 			}
 			if (TierNumber == 6)
 			{
-				RandomNumber = UnityEngine.Random.Range(0, ((global::System.Array)LootInTier6).Length);
+				RandomNumber = UnityEngine.Random.Range(0, LootInTier6.Length);
 			}
 		}
 	}
@@ -490,43 +490,43 @@ public class LANRAVANShopCase : MonoBehaviour
 			HHOGUI.Candies -= LootCosts[LootInTier1[RandomNumber]];
 			// The clone's name is set to the loot id as text, for example "24".
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier1[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier1[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 		if (TierNumber == 2)
 		{
 			HHOGUI.Candies -= LootCosts[LootInTier2[RandomNumber]];
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier2[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier2[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 		if (TierNumber == 3)
 		{
 			HHOGUI.Candies -= LootCosts[LootInTier3[RandomNumber]];
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier3[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier3[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 		if (TierNumber == 4)
 		{
 			HHOGUI.Candies -= LootCosts[LootInTier4[RandomNumber]];
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier4[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier4[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 		if (TierNumber == 5)
 		{
 			HHOGUI.Candies -= LootCosts[LootInTier5[RandomNumber]];
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier5[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier5[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 		if (TierNumber == 6)
 		{
 			HHOGUI.Candies -= LootCosts[LootInTier6[RandomNumber]];
 			SI = UnityEngine.Object.Instantiate(EmptyLoot, Spawn.position, Spawn.rotation) as GameObject;
-			((UnityEngine.Object)SI).name = LootInTier6[RandomNumber].ToString();
-			SI.transform.parent = ((Component)Storage).transform;
+			SI.name = LootInTier6[RandomNumber].ToString();
+			SI.transform.parent = Storage.transform;
 		}
 	}
 }

@@ -54,7 +54,7 @@ public class LANRAVANShopDoor : MonoBehaviour
 					LANRAVANController.DoorFade = true;
 					UnityEngine.Object.Instantiate(Audio);
 					LANRAVANDoorCommand.InHallway = false;
-					CurrentRoom = ((Component)transform.root).gameObject;
+					CurrentRoom = transform.root.gameObject;
 					// The exit door reads this to know which room to turn back on.
 					LANRAVANDoorCommand.LastRoomLeft = CurrentRoom;
 					ZombosShop.active = true;

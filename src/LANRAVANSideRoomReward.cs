@@ -17,7 +17,7 @@ public class LANRAVANSideRoomReward : MonoBehaviour
 	public virtual void Start()
 	{
 		Transform x = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
-		II = UnityEngine.Object.Instantiate(Reward[UnityEngine.Random.Range(0, ((global::System.Array)Reward).Length)], ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
-		II.transform.parent = ((Component)x).transform;
+		II = UnityEngine.Object.Instantiate(Reward[UnityEngine.Random.Range(0, Reward.Length)], transform.position, transform.rotation) as GameObject;
+		II.transform.parent = x.transform;
 	}
 }

@@ -36,7 +36,7 @@ public class LANRAVANSpawn : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((Component)((Component)this).transform).tag = "Enemy";
+		transform.tag = "Enemy";
 		ChanceToSpawn = UnityEngine.Random.Range(0, ChanceToSpawn);
 		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
 		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
@@ -58,22 +58,22 @@ public class LANRAVANSpawn : MonoBehaviour
 				Entered = true;
 				if (!MustCrossFirst)
 				{
-					IO = UnityEngine.Object.Instantiate(Enemy[UnityEngine.Random.Range(0, Enemy.Length)], ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
-					IO.transform.parent = ((Component)Storage).transform;
-					UnityEngine.Object.Destroy(((Component)this).gameObject);
+					IO = UnityEngine.Object.Instantiate(Enemy[UnityEngine.Random.Range(0, Enemy.Length)], transform.position, transform.rotation) as GameObject;
+					IO.transform.parent = Storage.transform;
+					UnityEngine.Object.Destroy(gameObject);
 				}
 			}
 			// Needs the player beyond 12 units after Entered was set on an earlier frame.
 			if (!(Vector3.Distance(transform.position, Player.transform.position) <= 12) && MustCrossFirst == x && Entered == x)
 			{
-				IO = UnityEngine.Object.Instantiate(Enemy[UnityEngine.Random.Range(0, Enemy.Length)], ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
-				IO.transform.parent = ((Component)Storage).transform;
-				UnityEngine.Object.Destroy(((Component)this).gameObject);
+				IO = UnityEngine.Object.Instantiate(Enemy[UnityEngine.Random.Range(0, Enemy.Length)], transform.position, transform.rotation) as GameObject;
+				IO.transform.parent = Storage.transform;
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

@@ -44,19 +44,19 @@ public class LANRAVANSpawnerAI : MonoBehaviour
 
 	public virtual IEnumerator ResetSpawn()
 	{
-		SpawnPosition = ((Component)this).transform.position;
+		SpawnPosition = transform.position;
 		// Picks x within 8 units either way and fixes y at 2; z stays as it was.
-		SpawnPosition.x = UnityEngine.Random.Range(((Component)this).transform.position.x - 8, ((Component)this).transform.position.x + 8);
+		SpawnPosition.x = UnityEngine.Random.Range(transform.position.x - 8, transform.position.x + 8);
 		SpawnPosition.y = 2;
 		// Requires XPositions[0] < x < XPositions[1], more than 4.5 units from the player and more
 		// than 2 from the current position; otherwise it stays put and tries again next cycle.
-		if (!(SpawnPosition.x >= XPositions[1]) && !(SpawnPosition.x <= XPositions[0]) && !(Vector3.Distance(SpawnPosition, Player.transform.position) <= 4.5f) && !(Vector3.Distance(SpawnPosition, ((Component)this).transform.position) <= 2))
+		if (!(SpawnPosition.x >= XPositions[1]) && !(SpawnPosition.x <= XPositions[0]) && !(Vector3.Distance(SpawnPosition, Player.transform.position) <= 4.5f) && !(Vector3.Distance(SpawnPosition, transform.position) <= 2))
 		{
-			II = UnityEngine.Object.Instantiate(Particles, SpawnPosition, ((Component)this).transform.rotation) as GameObject;
-			II.transform.parent = ((Component)Storage).transform;
-			II = UnityEngine.Object.Instantiate(Shadow, ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
-			II.transform.parent = ((Component)Storage).transform;
-			((Component)this).transform.position = SpawnPosition;
+			II = UnityEngine.Object.Instantiate(Particles, SpawnPosition, transform.rotation) as GameObject;
+			II.transform.parent = Storage.transform;
+			II = UnityEngine.Object.Instantiate(Shadow, transform.position, transform.rotation) as GameObject;
+			II.transform.parent = Storage.transform;
+			transform.position = SpawnPosition;
 		}
 		yield return new WaitForSeconds(2.25f);
 		Reset = true;

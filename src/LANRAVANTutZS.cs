@@ -26,10 +26,10 @@ public class LANRAVANTutZS : MonoBehaviour
 		Enemys = global::UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
 		if (Input.GetKeyDown("t"))
 		{
-			if (((global::System.Array)Enemys).Length < 6)
+			if (Enemys.Length < 6)
 			{
-				IO = UnityEngine.Object.Instantiate(Enemy, ((Component)this).transform.position, ((Component)this).transform.rotation) as GameObject;
-				IO.transform.parent = ((Component)Storage).transform;
+				IO = UnityEngine.Object.Instantiate(Enemy, transform.position, transform.rotation) as GameObject;
+				IO.transform.parent = Storage.transform;
 			}
 		}
 	}

@@ -14,6 +14,6 @@ public class LANRAVANTutorialScreen : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)this).transform.position = ((Component)Target).transform.position;
+		transform.position = Target.transform.position;
 	}
 }

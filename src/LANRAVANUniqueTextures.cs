@@ -19,6 +19,6 @@ public class LANRAVANUniqueTextures : MonoBehaviour
 		// The wait moves the lookup to a later frame, after UniqueTextureID may have been set
 		// elsewhere.
 		yield return new WaitForSeconds(0.01f);
-		((Component)this).gameObject.GetComponent<Renderer>().material.mainTexture = Textures[LANRAVANGeneralCommands.UniqueTextureID];
+		gameObject.GetComponent<Renderer>().material.mainTexture = Textures[LANRAVANGeneralCommands.UniqueTextureID];
 	}
 }

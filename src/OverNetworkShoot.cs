@@ -28,7 +28,7 @@ public class OverNetworkShoot : MonoBehaviour
             Transform clone;
             clone = (Transform)Network.Instantiate(bullet, spawnpoint.position, transform.rotation, 0);
             // Apply a force to this shell in its forward direction
-            (clone.GetComponent<Rigidbody>() as Rigidbody).AddForce(transform.forward * Force);
+            clone.GetComponent<Rigidbody>().AddForce(transform.forward * Force);
         }
     }
 

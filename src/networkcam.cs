@@ -11,14 +11,14 @@ public class networkcam : UnityEngine.MonoBehaviour {
         bool y = true;
         // x and the repeated GetComponent calls all refer to this object's single Camera
         // component.
-        UnityEngine.Camera x = ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>();
-        if (((UnityEngine.Component) this).GetComponent<UnityEngine.NetworkView>().isMine==y) {
-            ((UnityEngine.Behaviour) ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>()).enabled = true;
-            ((UnityEngine.Behaviour) x).enabled = true;
+        UnityEngine.Camera x = GetComponent<UnityEngine.Camera>();
+        if (GetComponent<UnityEngine.NetworkView>().isMine==y) {
+            GetComponent<UnityEngine.Camera>().enabled = true;
+            x.enabled = true;
         }
         else {
-            ((UnityEngine.Behaviour) x).enabled = false;
-            ((UnityEngine.Behaviour) ((UnityEngine.Component) this).GetComponent<UnityEngine.Camera>()).enabled = false;
+            x.enabled = false;
+            GetComponent<UnityEngine.Camera>().enabled = false;
         }
     }
 }
