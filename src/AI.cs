@@ -34,8 +34,7 @@ public class AI : UnityEngine.MonoBehaviour {
 	}
 
     public virtual void Update() {
-        bool x = true;
-		if (this.IncreaseCV==x) {
+		if (this.IncreaseCV) {
 			this.StartCoroutine_Auto(this.CVIncrease());
 			this.IncreaseCV = false;
 		}

@@ -20,13 +20,12 @@ public class DBController : MonoBehaviour
 
     public virtual IEnumerator IncreaseTurnSpeed()
     {
-        bool x = true;
         // Stepping stops once the magnitude reaches 750; from zero that takes 15 steps, or 1.5
         // seconds.
         if (!(TurnSpeed >= 750) && !(TurnSpeed <= -750))
         {
-            if (TurningRight == x && !TurningLeft) TurnSpeed += 50;
-            if (TurningLeft == x && !TurningRight) TurnSpeed -= 50;
+            if (TurningRight && !TurningLeft) TurnSpeed += 50;
+            if (TurningLeft && !TurningRight) TurnSpeed -= 50;
         }
         yield return new WaitForSeconds(0.1f);
         CanIncreaseTurnSpeed = true;
@@ -35,16 +34,15 @@ public class DBController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool x = true;
         // The turn rate is TurnSpeed / 5 degrees per second, so the 750 cap gives 150.
         transform.Rotate(Vector3.up * Time.deltaTime * (TurnSpeed / 5), Space.Self);
         if (Input.GetKeyDown("d")) { TurningRight = true; }
         if (Input.GetKeyUp("d")) { TurningRight = false; TurnSpeed = 0; }
         if (Input.GetKeyDown("a")) { TurningLeft = true; }
         if (Input.GetKeyUp("a")) { TurningLeft = false; TurnSpeed = 0; }
-        if (TurningRight == x || TurningLeft == x)
+        if (TurningRight || TurningLeft)
         {
-            if (CanIncreaseTurnSpeed == x)
+            if (CanIncreaseTurnSpeed)
             {
                 CanIncreaseTurnSpeed = false;
                 StartCoroutine(IncreaseTurnSpeed());

@@ -172,14 +172,13 @@ public class HHOAAI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool x = true;
         // Damage grows with stages: DamageDamage 6 and multiplier 1.5 give 12 at stage 4, and at
         // stage 3 the 10.5 is truncated to 10.
         Damage = (int)(DamageDamage + (LANRAVANDoorCommand.StagesGoneThrough) * DamageMultplier);
         // Drops a foe target once it is more than 8 units from the Player or inactive, the same
         // radius FindClosestEnemy uses.
         if (Target != null) { if (Vector3.Distance(Player.transform.position, Target.transform.position) > 8 || Target.gameObject.activeInHierarchy == false) Target = null; }
-        if (Transport == x)
+        if (Transport)
         {
             Transport = false;
             float _ = Player.position.x;
@@ -198,9 +197,9 @@ public class HHOAAI : MonoBehaviour
         if (!(Health >= 0) && !Deathing) Death();
         // While the player is dead, or for Jumper enemies, it sets upward velocity 12.5 whenever
         // grounded and shows the jump texture in the air.
-        if (LANRAVANController.Dead == x || Jumper == x)
+        if (LANRAVANController.Dead || Jumper)
         {
-            if (Grounded == x)
+            if (Grounded)
             {
                 float _ = 12.5f;
                 Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
@@ -235,7 +234,7 @@ public class HHOAAI : MonoBehaviour
             {
                 if (!(xDistance >= 0.35f) && !(xDistance <= -0.35f))
                 {
-                    if (CanDamage == x)
+                    if (CanDamage)
                     {
                         if (Vector3.Distance(transform.position, Target.transform.position) < 0.65f)
                         {
@@ -248,7 +247,7 @@ public class HHOAAI : MonoBehaviour
                                 {
                                     StartCoroutine(DamagerReset());
                                     LANRAVANController.ZombieAttacking = true;
-                                    if (FacingRight == x)
+                                    if (FacingRight)
                                     {
                                         // Adds KnockBack, 5 by default, to the target's upward
                                         // velocity; the x line adds 0, so horizontal speed is
@@ -262,7 +261,7 @@ public class HHOAAI : MonoBehaviour
                                         __2.x = _2;
                                         Target.GetComponent<Rigidbody>().velocity = __2;
                                     }
-                                    if (FacingLeft == x)
+                                    if (FacingLeft)
                                     {
                                         float _3 = Target.GetComponent<Rigidbody>().velocity.y + KnockBack;
                                         Vector3 __3 = Target.GetComponent<Rigidbody>().velocity;
@@ -299,18 +298,18 @@ public class HHOAAI : MonoBehaviour
                     MoveCloser = false;
                 }
             }
-            if (FacingRight == x) GroupedTextures.transform.localScale = new Vector3(1, 1, 1);
-            if (FacingLeft == x) GroupedTextures.transform.localScale = new Vector3(-1, 1, 1);
+            if (FacingRight) GroupedTextures.transform.localScale = new Vector3(1, 1, 1);
+            if (FacingLeft) GroupedTextures.transform.localScale = new Vector3(-1, 1, 1);
             // Grounded enemies walk at MoveSpeed when closing in and idle otherwise; airborne ones
             // drift at MoveSpeed / 2.25, about 0.89 for speed 2.
-            if (Grounded == x)
+            if (Grounded)
             {
-                if (MoveCloser == x)
+                if (MoveCloser)
                 {
                     Legs.GetComponent<Renderer>().material.mainTexture = LegWalkingTexture[CurrentFrame];
-                    if (FacingRight == x && CanMoveRight == x)
+                    if (FacingRight && CanMoveRight)
                         transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
-                    if (FacingLeft == x && CanMoveLeft == x) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
+                    if (FacingLeft && CanMoveLeft) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
                 }
                 else
                 {
@@ -320,12 +319,12 @@ public class HHOAAI : MonoBehaviour
             else
             {
                 Legs.GetComponent<Renderer>().material.mainTexture = JumpTexture;
-                if (FacingRight == x && CanMoveRight == x) transform.Translate(Vector3.right * (MoveSpeed / 2.25f) * Time.deltaTime);
-                if (FacingLeft == x && CanMoveLeft == x) transform.Translate(Vector3.left * (MoveSpeed / 2.25f) * Time.deltaTime);
+                if (FacingRight && CanMoveRight) transform.Translate(Vector3.right * (MoveSpeed / 2.25f) * Time.deltaTime);
+                if (FacingLeft && CanMoveLeft) transform.Translate(Vector3.left * (MoveSpeed / 2.25f) * Time.deltaTime);
             }
             // The AnimationReset gate keeps only one Animate coroutine pending, so the frame
             // advances once per FrameSpeed rather than once per Update.
-            if (AnimationReset == x)
+            if (AnimationReset)
             {
                 StartCoroutine(Animate());
                 AnimationReset = false;
@@ -345,12 +344,11 @@ public class HHOAAI : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        bool x = true;
         if (Physics.Raycast(TraPoint[0].position, new Vector3(0, -1, 0), 0.1f) || Physics.Raycast(TraPoint[3].position, new Vector3(0, -1, 0), 0.1f)) Grounded = true; else { Grounded = false; }
         if (Physics.Raycast(TraPoint[1].position, new Vector3(1, 0, 0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3(1, 0, 0), 0.5f))
         {
             CanMoveRight = false;
-            if (Grounded == x && FacingRight == x)
+            if (Grounded && FacingRight)
             {
                 float _ = 12.5f;
                 Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
@@ -365,7 +363,7 @@ public class HHOAAI : MonoBehaviour
         if (Physics.Raycast(TraPoint[1].position, new Vector3(-1, 0, 0), 0.55f) || Physics.Raycast(TraPoint[2].position, new Vector3(-1, 0, 0), 0.5f))
         {
             CanMoveLeft = false;
-            if (Grounded == x && FacingLeft == x)
+            if (Grounded && FacingLeft)
             {
                 float _ = 12.5f;
                 Vector3 __ = transform.GetComponent<Rigidbody>().velocity;

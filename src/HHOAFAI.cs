@@ -106,9 +106,8 @@ public class HHOAFAI : MonoBehaviour
 	
 	public virtual void Death()
 	{
-		bool True = true;
 		
-		if (AddBar == True) HHOGUI.BarAdd += Random.Range(1,3);
+		if (AddBar) HHOGUI.BarAdd += Random.Range(1,3);
 		if (LootChance == 0 && DontDropItem == false) {
 			// spawns item
 			II = (GameObject) GameObject.Instantiate(LootDrop, transform.position, transform.rotation);
@@ -134,12 +133,11 @@ public class HHOAFAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool True = true;
 		
 		Damage = (int) (DamageDamage + (LANRAVANDoorCommand.StagesGoneThrough * DamageMultplier));
 		
 		
-		if (Transport == True)
+		if (Transport)
 		{
 			Transport = false;
 			
@@ -160,7 +158,7 @@ public class HHOAFAI : MonoBehaviour
 		
 		if (!(Health >= 0) && !Deathing) Death(); // death
 		
-		if (LANRAVANController.Dead == True) {
+		if (LANRAVANController.Dead) {
 			Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
 			velocity.y = 4;
 			transform.GetComponent<Rigidbody>().velocity = velocity;
@@ -177,19 +175,19 @@ public class HHOAFAI : MonoBehaviour
 		if (Target != Player) {
 			if (!(xDistance >= 0.35f) && !(xDistance <= -0.35f)) {
 				// Attack.
-				if (CanDamage == True && Vector3.Distance(transform.position, Target.transform.position) < 0.65f) {
+				if (CanDamage && Vector3.Distance(transform.position, Target.transform.position) < 0.65f) {
 					CanDamage = false;
 					
 					if (Target.GetComponent<Rigidbody>() != null) {
 						StartCoroutine(DamagerReset());
 						LANRAVANController.FlyAttacking = true;
 				
-						if (FacingRight == True) {
+						if (FacingRight) {
 							Vector3 targetVelocity = Target.GetComponent<Rigidbody>().velocity;
 							targetVelocity.y = targetVelocity.y + KnockBack;
 							Target.GetComponent<Rigidbody>().velocity = targetVelocity;
 						}
-						if (FacingLeft == True) {
+						if (FacingLeft) {
 							Vector3 targetVelocity = Target.GetComponent<Rigidbody>().velocity;
 							targetVelocity.y = targetVelocity.y + KnockBack;
 							Target.GetComponent<Rigidbody>().velocity = targetVelocity;
@@ -212,13 +210,13 @@ public class HHOAFAI : MonoBehaviour
 			}
 		}
 		
-		if (FacingRight == True) GroupedTextures.transform.localScale = new Vector3(1,1,1);
-		if (FacingLeft == True) GroupedTextures.transform.localScale = new Vector3(-1,1,1);
+		if (FacingRight) GroupedTextures.transform.localScale = new Vector3(1,1,1);
+		if (FacingLeft) GroupedTextures.transform.localScale = new Vector3(-1,1,1);
 		
-		if (MoveCloser == True)
+		if (MoveCloser)
 		{
-			if (FacingRight == True && CanMoveRight == True) transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
-			if (FacingLeft == True && CanMoveLeft == True) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
+			if (FacingRight && CanMoveRight) transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
+			if (FacingLeft && CanMoveLeft) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
 			
 		}
 	}

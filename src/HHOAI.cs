@@ -58,8 +58,7 @@ public class HHOAI : MonoBehaviour
 	public bool CanDamagePlayer = true;
 	
 	public virtual IEnumerator GetConfused() {
-		bool True = true;
-		if (CanBeConfused == True && !Confused) {
+		if (CanBeConfused && !Confused) {
 			Confused = true;
 			SpawnedQuestionMark = (GameObject) GameObject.Instantiate(LANRAVANGeneralCommands.StaticQuestionMark, transform.position, transform.rotation);
 			SpawnedQuestionMark.transform.parent = transform;
@@ -110,11 +109,10 @@ public class HHOAI : MonoBehaviour
 	
 	public virtual void Death()
 	{
-		bool True = true;
 		
 		HHOGUI.BarAdd += Random.Range(1,3);
 		
-		if (DROPItem == True) {
+		if (DROPItem) {
 			II = (GameObject) GameObject.Instantiate(LootDrop, transform.position, transform.rotation);
 			II.name = IDNumbers[Random.Range(0, IDNumbers.Length)];
 			II.transform.parent = Storage.transform;
@@ -144,9 +142,8 @@ public class HHOAI : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool True = true;
 		
-		if (Decapitate == True) { // Only works for grounded enemy, as for airborne flying enemy... they don't have a head OR a body.
+		if (Decapitate) { // Only works for grounded enemy, as for airborne flying enemy... they don't have a head OR a body.
 			MoveSpeed -= MoveSpeed / 4;
 			Health -= Health / 2;
 			Decapitate = false;
@@ -161,8 +158,8 @@ public class HHOAI : MonoBehaviour
 		
 		if (!(Health >= 0) && !Deathing) Death();
 		
-		if (LANRAVANController.Dead == True || Jumper == True) {
-			if (Grounded == True) {
+		if (LANRAVANController.Dead || Jumper) {
+			if (Grounded) {
 				Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
 				velocity.y = 12.5f;
 				transform.GetComponent<Rigidbody>().velocity = velocity;
@@ -185,21 +182,21 @@ public class HHOAI : MonoBehaviour
 				FacingRight = true; }
 			
 			xDistance = transform.position.x - Player.transform.position.x; // distance check for attack.
-			if (!(xDistance >= 0.4f) && !(xDistance <= -0.4f) && !(Vector3.Distance(transform.position, Player.transform.position) >= 0.5f) && CanDamagePlayer == True) {
-				if (HHOGUI.CanTakeDamage == True) {
+			if (!(xDistance >= 0.4f) && !(xDistance <= -0.4f) && !(Vector3.Distance(transform.position, Player.transform.position) >= 0.5f) && CanDamagePlayer) {
+				if (HHOGUI.CanTakeDamage) {
 					HHOGUI.CanTakeDamage = false;
 					
 					HHOGUI.TakenDamage = true;
 					HHOGUI.CurrentHearts -= Damage;	
 					
-					if (FacingRight == True) {
+					if (FacingRight) {
 						Vector3 playerVelocity = Player.GetComponent<Rigidbody>().velocity;
 						playerVelocity.y = KnockBack;
 						playerVelocity.x = KnockBack;
 						Player.GetComponent<Rigidbody>().velocity = playerVelocity;
 					}
 					
-					if (FacingLeft == True) {
+					if (FacingLeft) {
 						Vector3 playerVelocity = Player.GetComponent<Rigidbody>().velocity;
 						playerVelocity.y = KnockBack;
 						playerVelocity.x = -KnockBack;
@@ -211,24 +208,24 @@ public class HHOAI : MonoBehaviour
 			}
 			else MoveCloser = true;
 			
-			if (FacingRight == True) GroupedTextures.transform.localScale = new Vector3(1,1,1);
-			if (FacingLeft == True) GroupedTextures.transform.localScale = new Vector3(-1,1,1);
+			if (FacingRight) GroupedTextures.transform.localScale = new Vector3(1,1,1);
+			if (FacingLeft) GroupedTextures.transform.localScale = new Vector3(-1,1,1);
 			
 			//grounded enemy ai
-			if (Grounded == True) {
-				if (MoveCloser == True && StopWalking == false) { //ground
+			if (Grounded) {
+				if (MoveCloser && StopWalking == false) { //ground
 					Legs.GetComponent<Renderer>().material.mainTexture = LegWalkingTexture[CurrentFrame];
-					if (FacingRight == True && CanMoveRight == True) transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
-					if (FacingLeft == True && CanMoveLeft == True) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
+					if (FacingRight && CanMoveRight) transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
+					if (FacingLeft && CanMoveLeft) transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
 				}
 				else Legs.GetComponent<Renderer>().material.mainTexture = IdleTexture;
 			} else {
 				Legs.GetComponent<Renderer>().material.mainTexture = JumpTexture;
-				if (FacingRight == True && CanMoveRight == True) transform.Translate(Vector3.right * MoveSpeed / 2.25f * Time.deltaTime); //in air
-				if (FacingLeft == True && CanMoveLeft == True) transform.Translate(Vector3.left * MoveSpeed / 2.25f * Time.deltaTime);
+				if (FacingRight && CanMoveRight) transform.Translate(Vector3.right * MoveSpeed / 2.25f * Time.deltaTime); //in air
+				if (FacingLeft && CanMoveLeft) transform.Translate(Vector3.left * MoveSpeed / 2.25f * Time.deltaTime);
 			}
 			
-			if (AnimationReset == True) {
+			if (AnimationReset) {
 				StartCoroutine(Animate());
 				AnimationReset = false;
 			}
@@ -237,7 +234,6 @@ public class HHOAI : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool True = true;
 		
 		// grounded check
 		if (Physics.Raycast(TraPoint[0].position, new Vector3(0, -1, 0), 0.1f) ||
@@ -253,7 +249,7 @@ public class HHOAI : MonoBehaviour
 			CanMoveRight = false;
 			
 			// jump.
-			if (Grounded == True && FacingRight == True) {
+			if (Grounded && FacingRight) {
 				Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
 				velocity.y = 12.5f;
 				transform.GetComponent<Rigidbody>().velocity = velocity;
@@ -267,7 +263,7 @@ public class HHOAI : MonoBehaviour
 			CanMoveLeft = false;
 			
 			// jump.
-			if (Grounded == True && FacingLeft == True) {
+			if (Grounded && FacingLeft) {
 				Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
 				velocity.y = 12.5f;
 				transform.GetComponent<Rigidbody>().velocity = velocity;

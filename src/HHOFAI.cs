@@ -67,10 +67,9 @@ public class HHOFAI : MonoBehaviour
 	
 	public IEnumerator  GetConfused (){
 		
-		var Yes = true;
 		
 		
-		if(CanBeConfused == Yes && !Confused){
+		if(CanBeConfused && !Confused){
 			
 			Confused = true;
 			
@@ -180,12 +179,11 @@ public class HHOFAI : MonoBehaviour
 		
 		
 		
-		var Yes = true;
 		
 		
 		
 		
-		if(AddBar == Yes)
+		if(AddBar)
 		HHOGUI.BarAdd += (Random.Range (1, 3));
 		
 		
@@ -229,7 +227,6 @@ public class HHOFAI : MonoBehaviour
 	public void  Update (){
 		
 		
-		var Yes = true;
 		
 		
 		Storage = GameObject.FindWithTag("Storage").transform;
@@ -241,7 +238,7 @@ public class HHOFAI : MonoBehaviour
 		
 		
 		
-		if(LANRAVANController.Dead == Yes){
+		if(LANRAVANController.Dead){
 			
 		
 			
@@ -293,7 +290,7 @@ public class HHOFAI : MonoBehaviour
 		if(xDistance < 0.35f && xDistance > -0.35f){
 			
 			
-			if(HHOGUI.CanTakeDamage == Yes && Vector3.Distance(transform.position, Player.position) < 0.5f){
+			if(HHOGUI.CanTakeDamage && Vector3.Distance(transform.position, Player.position) < 0.5f){
 				
 				HHOGUI.CanTakeDamage = false;
 				
@@ -304,7 +301,7 @@ public class HHOFAI : MonoBehaviour
 				HHOGUI.CurrentHearts -= Damage;
 				
 				
-				if(FacingRight == Yes){
+				if(FacingRight){
 					
 					Vector3 playerVelocity = Player.GetComponent<Rigidbody>().velocity;
 					playerVelocity.y = KnockBack;
@@ -319,7 +316,7 @@ public class HHOFAI : MonoBehaviour
 					
 				}
 				
-				if(FacingLeft == Yes){
+				if(FacingLeft){
 					
 					Vector3 playerVelocity = Player.GetComponent<Rigidbody>().velocity;
 					playerVelocity.y = KnockBack;
@@ -345,19 +342,19 @@ public class HHOFAI : MonoBehaviour
 		
 		
 		
-		if(FacingRight == Yes)
+		if(FacingRight)
 			GroupedTextures.transform.localScale = new Vector3 ((1), (1), (1));
 		
-		if(FacingLeft == Yes)
+		if(FacingLeft)
 			GroupedTextures.transform.localScale = new Vector3 ((-(1)), (1), (1));
 		
 		
 		
-		if(MoveCloser == Yes){
+		if(MoveCloser){
 			
 			
 			
-			if(FacingRight == Yes && CanMoveRight == Yes){
+			if(FacingRight && CanMoveRight){
 				
 				
 				transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
@@ -367,7 +364,7 @@ public class HHOFAI : MonoBehaviour
 				
 			}
 			
-			if(FacingLeft == Yes && CanMoveLeft == Yes){
+			if(FacingLeft && CanMoveLeft){
 				
 				
 				transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);			

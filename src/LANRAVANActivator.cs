@@ -24,9 +24,8 @@ public class LANRAVANActivator : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool True = true;
 		
-		if (Reset == True) {
+		if (Reset) {
 			Objects[CurrentValue].active = true;
 			Reset = false;
 			

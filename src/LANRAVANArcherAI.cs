@@ -40,8 +40,7 @@ public class LANRAVANArcherAI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool Yeah = true;
-		if(gameObject.GetComponent<HHOAI>().FacingRight == Yeah)
+		if(gameObject.GetComponent<HHOAI>().FacingRight)
 			PlayerPosition = 1;
 		else
 			PlayerPosition = (-1);
@@ -71,38 +70,37 @@ public class LANRAVANArcherAI : MonoBehaviour
 
 	public virtual IEnumerator PrepareToFire()
 	{
-		bool Yeah = true;
 		gameObject.GetComponent<HHOAI>().StopWalking = true;
 		yield return new WaitForSeconds(Random.Range(InitialFireTime / 1.25f,InitialFireTime * 1.25f));
 		GameObject FP;
-		if(gameObject.GetComponent<HHOAI>().FacingRight == Yeah)
+		if(gameObject.GetComponent<HHOAI>().FacingRight)
 		{
 			FP = (GameObject)Instantiate(Projectile[0], TraPoint[1].position, TraPoint[1].rotation);
 			Vector3 FPVelocity = FP.GetComponent<Rigidbody>().velocity;
 			FPVelocity.x = 25;
 			FP.GetComponent<Rigidbody>().velocity = FPVelocity;
 		}
-		if(gameObject.GetComponent<HHOAI>().FacingLeft == Yeah)
+		if(gameObject.GetComponent<HHOAI>().FacingLeft)
 		{
 			FP = (GameObject)Instantiate(Projectile[1], TraPoint[2].position, TraPoint[2].rotation);
 			Vector3 FPVelocity = FP.GetComponent<Rigidbody>().velocity;
 			FPVelocity.x = -25;
 			FP.GetComponent<Rigidbody>().velocity = FPVelocity;
 		}
-		if(PlayerInRange == Yeah || Vector3.Distance(transform.position,Player.transform.position) < 0.25f)
-			if(HHOGUI.CanTakeDamage == Yeah)
+		if(PlayerInRange || Vector3.Distance(transform.position,Player.transform.position) < 0.25f)
+			if(HHOGUI.CanTakeDamage)
 			{
 				HHOGUI.CanTakeDamage = false;
 				HHOGUI.TakenDamage = true;
 				HHOGUI.CurrentHearts -= gameObject.GetComponent<HHOAI>().Damage;
-				if(gameObject.GetComponent<HHOAI>().FacingRight == Yeah)
+				if(gameObject.GetComponent<HHOAI>().FacingRight)
 				{
 					Vector3 PlayerVelocity = Player.GetComponent<Rigidbody>().velocity;
 					PlayerVelocity.y = gameObject.GetComponent<HHOAI>().KnockBack;
 					PlayerVelocity.x = gameObject.GetComponent<HHOAI>().KnockBack;
 					Player.GetComponent<Rigidbody>().velocity = PlayerVelocity;
 				}
-				if(gameObject.GetComponent<HHOAI>().FacingLeft == Yeah)
+				if(gameObject.GetComponent<HHOAI>().FacingLeft)
 				{
 					Vector3 PlayerVelocity = Player.GetComponent<Rigidbody>().velocity;
 					PlayerVelocity.y = gameObject.GetComponent<HHOAI>().KnockBack;

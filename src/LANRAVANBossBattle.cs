@@ -58,8 +58,7 @@ public class LANRAVANBossBattle : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool Yeah = true;
-		if(DestroyRoom == Yeah && LANRAVANDoorCommand.StagesGoneThrough > 5)
+		if(DestroyRoom && LANRAVANDoorCommand.StagesGoneThrough > 5)
 		{
 			Destroy(gameObject);
 			DestroyRoom = false;
@@ -70,7 +69,7 @@ public class LANRAVANBossBattle : MonoBehaviour
 		if(!Won)
 		{
 			if(BossType == 0)
-				if(CanSpawn == Yeah && AbleToSpawn == Yeah)
+				if(CanSpawn && AbleToSpawn)
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
@@ -79,9 +78,9 @@ public class LANRAVANBossBattle : MonoBehaviour
 					IO.transform.parent = Storage.transform;
 				}
 			if(BossType == 1)
-				if(AbleToSpawn == Yeah)
+				if(AbleToSpawn)
 				{
-					if(CanSpawn == Yeah)
+					if(CanSpawn)
 					{
 						GetComponent<AudioSource>().PlayOneShot(SpawnSound);
 						CanSpawn = false;
@@ -102,7 +101,7 @@ public class LANRAVANBossBattle : MonoBehaviour
 				}
 			if(BossType == 4)
 			{
-				if(CanSpawn == Yeah && AbleToSpawn == Yeah)
+				if(CanSpawn && AbleToSpawn)
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
@@ -113,7 +112,7 @@ public class LANRAVANBossBattle : MonoBehaviour
 			}
 			if(BossType == 6)
 			{
-				if(CanSpawn == Yeah && AbleToSpawn == Yeah)
+				if(CanSpawn && AbleToSpawn)
 				{
 					CanSpawn = false;
 					StartCoroutine(SpawnReset());
@@ -124,15 +123,15 @@ public class LANRAVANBossBattle : MonoBehaviour
 			}
 		}
 		if(BossType == 5)
-			if(Won == Yeah)
-				if(!BasementHatch.active && ActivateDoors == Yeah)
+			if(Won)
+				if(!BasementHatch.active && ActivateDoors)
 				{
 					ActivateDoors = false;
 					StartCoroutine(DeathIsDead());
 				}
 		if(BossType == 7)
-			if(Won == Yeah)
-				if(ActivateDoors == Yeah)
+			if(Won)
+				if(ActivateDoors)
 				{
 					ActivateDoors = false;
 					StartCoroutine(DemonlordIsDead());

@@ -31,9 +31,8 @@ public class LANRAVANCandy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool Yeah = true;
 		if(Vector3.Distance(transform.position,Player.transform.position) < 0.95f)
-			if(!GottenCandy && CanPickUp == Yeah)
+			if(!GottenCandy && CanPickUp)
 			{
 				GottenCandy = true;
 				GetComponent<AudioSource>().PlayOneShot(PickUp[Random.Range(0,3)]);

@@ -18,10 +18,9 @@ public class LANRAVANDoor : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool x = true;
 		Player = GameObject.FindWithTag("Player").transform;
 
-		if (EnteringRoom == x)
+		if (EnteringRoom)
 		{
 			SideRoom = Instantiate(RoomToSpawn);
 			SideRoom.active = false;
@@ -30,10 +29,9 @@ public class LANRAVANDoor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 		Enemys = GameObject.FindGameObjectsWithTag("Enemy");
 
-		if (EnteringRoom == x)
+		if (EnteringRoom)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 1))
 			{

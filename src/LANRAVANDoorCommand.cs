@@ -139,7 +139,6 @@ public class LANRAVANDoorCommand : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 
 		if (StagesGoneThrough > 0 && CurrentHall == null && CheckingHallway == false)
 		{
@@ -313,7 +312,7 @@ public class LANRAVANDoorCommand : MonoBehaviour
 			XPosition = -9;
 		}
 		
-		if (Check == x)
+		if (Check)
 		{
 			if (LANRAVANGeneralCommands.EndlessMode == 1)
 			{

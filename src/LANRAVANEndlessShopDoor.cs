@@ -32,16 +32,15 @@ public class LANRAVANEndlessShopDoor : MonoBehaviour
 	
 	public void  Update (){
 		
-		var Yes = true;
 		
 		
-		if(CanOpenDoor == Yes)
+		if(CanOpenDoor)
 			DoorTexture.GetComponent<Renderer>().material.mainTexture = DoorTextures[1];
 		else
 			DoorTexture.GetComponent<Renderer>().material.mainTexture = DoorTextures[0];
 		
 		
-		if(Vector3.Distance(transform.position, Player.position) < 1.5f && CanOpenDoor == Yes){
+		if(Vector3.Distance(transform.position, Player.position) < 1.5f && CanOpenDoor){
 			
 			
 			
@@ -94,7 +93,7 @@ public class LANRAVANEndlessShopDoor : MonoBehaviour
 		}
 		
 		
-		if(Vector3.Distance(transform.position, Player.position) < 1.5f && CanOpenDoor == Yes){
+		if(Vector3.Distance(transform.position, Player.position) < 1.5f && CanOpenDoor){
 			
 			Q.active = true;
 			

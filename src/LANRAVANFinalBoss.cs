@@ -124,14 +124,13 @@ public class LANRAVANFinalBoss : MonoBehaviour{
   }
   public virtual void Update() 
   {
-    bool sw = true;
-    if (Summon == sw) 
+    if (Summon) 
     {
 
       StartCoroutine(Summoning()); 
       Summon = false;
     }
-    if (Decapitate == sw) 
+    if (Decapitate) 
     {
 
       MoveSpeed -= MoveSpeed/4; 
@@ -143,13 +142,13 @@ public class LANRAVANFinalBoss : MonoBehaviour{
       Head.active = false;
     }
     Storage  = GameObject.FindWithTag("Storage").transform;
-    if (Health >= 0 || Deathing == sw)
+    if (Health >= 0 || Deathing)
     { } 
     else
     { Death();}
 
-    if (LANRAVANController.Dead == sw || Jumper == sw) 
-    if (Grounded == sw) 
+    if (LANRAVANController.Dead || Jumper) 
+    if (Grounded) 
     { 
       Vector3 jumpVelocity = transform.GetComponent<Rigidbody>().velocity; 
       jumpVelocity.y = 12.5f; 
@@ -182,12 +181,12 @@ public class LANRAVANFinalBoss : MonoBehaviour{
       {
         if (IsSummoning == false) 
         {
-          if (HHOGUI.CanTakeDamage == sw) 
+          if (HHOGUI.CanTakeDamage) 
           { 
             HHOGUI.CanTakeDamage = false;
             HHOGUI.TakenDamage = true;
             HHOGUI.CurrentHearts -= Damage;
-            if (FacingRight == sw) 
+            if (FacingRight) 
             { 
               Vector3 knockBackVelocity = Player.GetComponent<Rigidbody>().velocity; 
               knockBackVelocity.y = KnockBack; 
@@ -196,7 +195,7 @@ public class LANRAVANFinalBoss : MonoBehaviour{
               knockBackVelocity.x = KnockBack; 
               Player.GetComponent<Rigidbody>().velocity = knockBackVelocity;
             } 
-            if (FacingLeft == sw) 
+            if (FacingLeft) 
             { 
               Vector3 knockBackVelocity = Player.GetComponent<Rigidbody>().velocity; 
               knockBackVelocity.y = KnockBack; 
@@ -213,17 +212,17 @@ public class LANRAVANFinalBoss : MonoBehaviour{
           MoveCloser = true;
         }
       } 
-      if (FacingRight == sw) { GroupedTextures.transform.localScale = new Vector3(1, 1, 1); } 
-      if (FacingLeft == sw) { GroupedTextures.transform.localScale = new Vector3(-1, 1, 1); }   
-    if (Grounded == sw) 
+      if (FacingRight) { GroupedTextures.transform.localScale = new Vector3(1, 1, 1); } 
+      if (FacingLeft) { GroupedTextures.transform.localScale = new Vector3(-1, 1, 1); }   
+    if (Grounded) 
     { 
-    if (MoveCloser == sw && IsSummoning == false) 
+    if (MoveCloser && IsSummoning == false) 
     { 
 	    Legs.GetComponent<Renderer>().material.mainTexture = LegWalkingTexture[CurrentFrame];
       if (CurrentFrame == 0 || CurrentFrame == 2) 
       { 
-        if (FacingRight == sw && CanMoveRight == sw) { transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime); } 
-        if (FacingLeft == sw && CanMoveLeft == sw) { transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime); }
+        if (FacingRight && CanMoveRight) { transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime); } 
+        if (FacingLeft && CanMoveLeft) { transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime); }
       }
     } 
     else 
@@ -234,10 +233,10 @@ public class LANRAVANFinalBoss : MonoBehaviour{
     else 
     {
 	    Legs.GetComponent<Renderer>().material.mainTexture = JumpTexture;
-      if (FacingRight == sw && CanMoveRight == sw) { transform.Translate(Vector3.right * MoveSpeed/2.25f * Time.deltaTime); } 
-      if (FacingLeft == sw && CanMoveLeft == sw) { transform.Translate(Vector3.left * MoveSpeed/2.25f * Time.deltaTime); }
+      if (FacingRight && CanMoveRight) { transform.Translate(Vector3.right * MoveSpeed/2.25f * Time.deltaTime); } 
+      if (FacingLeft && CanMoveLeft) { transform.Translate(Vector3.left * MoveSpeed/2.25f * Time.deltaTime); }
     }
-    if (AnimationReset == sw) 
+    if (AnimationReset) 
     { 
       StartCoroutine(Animate()); 
       AnimationReset = false;
@@ -275,20 +274,19 @@ public class LANRAVANFinalBoss : MonoBehaviour{
   }
   public virtual void FixedUpdate() 
   { 
-    bool ro = true;
-    if (Physics.Raycast(TraPoint[0].position, new Vector3(0, -1,0), 0.25f) == ro || Physics.Raycast(TraPoint[3].position, new Vector3(0, -1,0), 0.1f) == ro ) { Grounded = true; } else { Grounded = false; }
+    if (Physics.Raycast(TraPoint[0].position, new Vector3(0, -1,0), 0.25f) || Physics.Raycast(TraPoint[3].position, new Vector3(0, -1,0), 0.1f)) { Grounded = true; } else { Grounded = false; }
 
-    if (Physics.Raycast(TraPoint[1].position, new Vector3(1, 0, 0), 1.1f) == ro || Physics.Raycast(TraPoint[2].position, new Vector3(1, 0, 0), 0.5f) == ro) 
+    if (Physics.Raycast(TraPoint[1].position, new Vector3(1, 0, 0), 1.1f) || Physics.Raycast(TraPoint[2].position, new Vector3(1, 0, 0), 0.5f)) 
     { CanMoveRight = false; 
-    if (Grounded == ro && FacingRight == ro) 
+    if (Grounded && FacingRight) 
     { Vector3 jumpVelocity = transform.GetComponent<Rigidbody>().velocity; 
     jumpVelocity.y = 12.5f; 
     transform.GetComponent<Rigidbody>().velocity = jumpVelocity; }
     } else { CanMoveRight = true; }
 
-    if (Physics.Raycast(TraPoint[1].position, new Vector3(-1, 0, 0), 1.1f) == ro || Physics.Raycast(TraPoint[2].position, new Vector3(-1, 0, 0), 0.5f) == ro) 
+    if (Physics.Raycast(TraPoint[1].position, new Vector3(-1, 0, 0), 1.1f) || Physics.Raycast(TraPoint[2].position, new Vector3(-1, 0, 0), 0.5f)) 
     { CanMoveLeft = false; 
-    if (Grounded == ro && FacingLeft == ro) 
+    if (Grounded && FacingLeft) 
     { Vector3 jumpVelocity = transform.GetComponent<Rigidbody>().velocity; 
     jumpVelocity.y = 12.5f; 
     transform.GetComponent<Rigidbody>().velocity = jumpVelocity; }

@@ -51,8 +51,7 @@ public class LANRAVANFleshMound : MonoBehaviour{
   }
   public virtual void OnEnable() 
   {
-    bool x = true;
-    if (CanShrivel == x) 
+    if (CanShrivel) 
     {
       ReleaseSwarmAmount = 0;
       ReleasingSwarm = false;
@@ -60,7 +59,6 @@ public class LANRAVANFleshMound : MonoBehaviour{
   }
   public virtual void Update() 
   {
-    bool x = true;
     if (ReleasingSwarm == false && ReleaseSwarmAmount == 0) 
     { 
       Tagged.tag = "Untagged";
@@ -68,14 +66,14 @@ public class LANRAVANFleshMound : MonoBehaviour{
     } 
     else 
     {
-    if (ReleaseNewSwarm == x) 
+    if (ReleaseNewSwarm) 
     { 
       ReleaseNewSwarm = false; 
       StartCoroutine(ReleaseSwarmWait()); 
     }
 
     Storage = GameObject.FindWithTag("Storage").transform;
-    if (AnimationSet == x && ReleasingSwarm == false) 
+    if (AnimationSet && ReleasingSwarm == false) 
     { 
       AnimationSet = false;
 

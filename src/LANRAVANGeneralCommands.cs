@@ -93,9 +93,8 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool x = true;
 
-		if (MenuCommands == x)
+		if (MenuCommands)
 		{
 			EndlessMode = 0;
 			AllyID = 0;
@@ -114,9 +113,9 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(0.25f);
 		}
 
-		if (CurrentGameIsLoaded == x)
+		if (CurrentGameIsLoaded)
 		{
-			if (!LoadingFile && CurrentGameIsLoadedReset == x)
+			if (!LoadingFile && CurrentGameIsLoadedReset)
 			{
 				UnityEngine.Object.Destroy(MainFloor);
 				LoadingFile = true;
@@ -171,7 +170,6 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ry = true;
 
 		if (UnityEngine.Input.GetKey(","))
 		{
@@ -189,7 +187,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (MenuCommands == ry)
+		if (MenuCommands)
 		{
 			if (FirstTimePlaying == 0)
 			{
@@ -218,7 +216,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 				PaperShreds[5].active = true;
 			}
 		}
-		else if (CheckAllies == ry)
+		else if (CheckAllies)
 		{
 			if (AllyID == 1 && !Allies[0].active)
 			{
@@ -263,7 +261,7 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (TeleportAllies == ry)
+		if (TeleportAllies)
 		{
 			if (Ally != null)
 			{
@@ -281,14 +279,14 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (EraseAll == ry)
+		if (EraseAll)
 		{
 			EraseAll = false;
 			this.EraseTheGameFunctions();
 			this.StartCoroutine(this.DeleteSaveFile());
 		}
 
-		if (LoadingDone == ry)
+		if (LoadingDone)
 		{
 			LoadingDone = false;
 
@@ -364,19 +362,19 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 			TierHelp[5] = 8;
 		}
 
-		if (DeleteCurrentFile == ry)
+		if (DeleteCurrentFile)
 		{
 			this.StartCoroutine(this.DeleteSaveFile());
 			DeleteCurrentFile = false;
 		}
 
-		if (SaveCurrentFile == ry)
+		if (SaveCurrentFile)
 		{
 			this.SaveGame();
 			SaveCurrentFile = false;
 		}
 
-		if (SaveCurrentFunctions == ry)
+		if (SaveCurrentFunctions)
 		{
 			this.SaveTheGameFunctions();
 			SaveCurrentFunctions = false;

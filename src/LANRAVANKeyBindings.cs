@@ -18,7 +18,6 @@ public class LANRAVANKeyBindings : MonoBehaviour
 	public bool MainMenu;
 	public virtual void Start()
 	{
-		bool flag = true;
 		if (PlayerPrefs.GetInt("LANRAVAN.KEYB1") != 0)
 		{
 			KeyBindings[0] = (char)PlayerPrefs.GetInt("LANRAVAN.KEYB1");
@@ -100,7 +99,7 @@ public class LANRAVANKeyBindings : MonoBehaviour
 			KeyBindings[9] = KeyBindingsFine[9];
 		}
 		StaticKeyBindings = KeyBindings;
-		if (MainMenu == flag)
+		if (MainMenu)
 		{
 			((TextMesh)Texts[0].GetComponent(typeof(TextMesh))).text = KeyBindings[0].ToString();
 			((TextMesh)Texts[1].GetComponent(typeof(TextMesh))).text = KeyBindings[1].ToString();

@@ -31,7 +31,6 @@ public class LANRAVANLastDoor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		Enemys = GameObject.FindGameObjectsWithTag("Enemy");
 		if (Enemys.Length < 1)
 		{
@@ -50,7 +49,7 @@ public class LANRAVANLastDoor : MonoBehaviour
 			{
 				if (Input.GetKeyDown(LANRAVANKeyBindings.StaticKeyBindings[5].ToString()))
 				{
-					if (BasementHatch == flag)
+					if (BasementHatch)
 					{
 						if (LANRAVANGeneralCommands.BasementsUnlocked == 1 && !Crypto.active)
 						{
@@ -62,7 +61,7 @@ public class LANRAVANLastDoor : MonoBehaviour
 						}
 						else
 						{
-							if (LANRAVANGeneralCommands.BasementsUnlocked == 0 && BasementHatch == flag && !Crypto.active)
+							if (LANRAVANGeneralCommands.BasementsUnlocked == 0 && BasementHatch && !Crypto.active)
 							{
 								Crypto.active = true;
 								CantChangeTexture = true;
@@ -79,9 +78,9 @@ public class LANRAVANLastDoor : MonoBehaviour
 						StartCoroutine(Entered());
 					}
 				}
-				if (LANRAVANGeneralCommands.BasementsUnlocked == 0 && BasementHatch == flag)
+				if (LANRAVANGeneralCommands.BasementsUnlocked == 0 && BasementHatch)
 				{
-					if (Crypto.active == flag)
+					if (Crypto.active)
 					{
 						Q.active = false;
 					}

@@ -20,22 +20,21 @@ public class LANRAVANLoad : MonoBehaviour
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		bool flag = true;
 		DecreaseVolume = true;
-		if (Quit == flag)
+		if (Quit)
 		{
 			FadeOut.active = true;
 			yield return new WaitForSeconds(2.5f);
 			Application.Quit();
 		}
-		if (OpenAScene == flag)
+		if (OpenAScene)
 		{
-			if (Trials == flag)
+			if (Trials)
 			{
 				LANRAVANGeneralCommands.EndlessMode = 1;
 			}
 			LANRAVANGeneralCommands.GameDifficulty = DifficultyLevel;
-			if (ContinueGame == flag)
+			if (ContinueGame)
 			{
 				LANRAVANGeneralCommands.CurrentGameIsLoaded = true;
 				LANRAVANGeneralCommands.CurrentGameIsLoadedReset = true;
@@ -48,8 +47,7 @@ public class LANRAVANLoad : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool value = true;
-		if (DecreaseVolume == value)
+		if (DecreaseVolume)
 		{
 			RainAudioSource.GetComponent<AudioSource>().volume = RainAudioSource.GetComponent<AudioSource>().volume - 0.1f * Time.deltaTime;
 		}

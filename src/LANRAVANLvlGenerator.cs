@@ -42,10 +42,9 @@ public class LANRAVANLvlGenerator : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (TilesDone < TilesToComplete)
 		{
-			if (Move == flag)
+			if (Move)
 			{
 				TorchReset++;
 				TilesDone++;
@@ -60,9 +59,9 @@ public class LANRAVANLvlGenerator : MonoBehaviour
 				RandomNumber2 = UnityEngine.Random.Range(0, 15);
 				CommandFunction = true;
 			}
-			if (CommandFunction == flag)
+			if (CommandFunction)
 			{
-				if (TilesDone == 15 && SpawnShop == flag)
+				if (TilesDone == 15 && SpawnShop)
 				{
 					GameObject gameObject = GameObject.Find("ZS(Clone)");
 					Destroy(gameObject);

@@ -8,10 +8,9 @@ public class LANRAVANMenuButton : MonoBehaviour
 	public bool IsTutorial;
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		ScreenToOpen.active = true;
 		ScreenToClose.active = false;
-		if (IsTutorial == flag && LANRAVANGeneralCommands.FirstTimePlaying == 0)
+		if (IsTutorial && LANRAVANGeneralCommands.FirstTimePlaying == 0)
 		{
 			LANRAVANGeneralCommands.FirstTimePlaying = 1;
 			LANRAVANGeneralCommands.SaveCurrentFunctions = true;

@@ -22,8 +22,7 @@ public class LANRAVANMusicBallActive : MonoBehaviour
 
 	public virtual IEnumerator Baller()
 	{
-		bool flag = true;
-		while (CanSpawn == flag)
+		while (CanSpawn)
 		{
 			yield return new WaitForSeconds(WaitTime);
 			MusicBalls[UnityEngine.Random.Range(0, MusicBalls.Length)].active = true;

@@ -18,10 +18,9 @@ public class LANRAVANMusicControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown("m"))
 		{
-			if (MusicToggle == flag)
+			if (MusicToggle)
 			{
 				MusicToggle = false;
 			}
@@ -110,7 +109,7 @@ public class LANRAVANMusicControl : MonoBehaviour
 					}
 					else
 					{
-						if (LANRAVANDoorCommand.InsideBossRoom == flag)
+						if (LANRAVANDoorCommand.InsideBossRoom)
 						{
 							Music[1].active = true;
 							Music[0].active = false;

@@ -64,7 +64,6 @@ public class LANRAVANShopCase : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 		// Both keys must go down in the same frame; this clears BoughtOut and rolls a new index
 		// with the same bounds Start uses.
 		if (Input.GetKeyDown("c") && Input.GetKeyDown("t"))
@@ -134,7 +133,7 @@ public class LANRAVANShopCase : MonoBehaviour
 		// Looked up every frame, so Buy parents loot under whichever Storage-tagged object exists
 		// at that moment.
 		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
-		if (IsArrows == x)
+		if (IsArrows)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 1.25f))
 			{
@@ -161,7 +160,7 @@ public class LANRAVANShopCase : MonoBehaviour
 				NumberObject.active = false;
 			}
 		}
-		if (IsAlly == x)
+		if (IsAlly)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 1.25f) && !BoughtOut)
 			{

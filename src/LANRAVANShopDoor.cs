@@ -28,10 +28,9 @@ public class LANRAVANShopDoor : MonoBehaviour
 	{
 		// Start resumes on a later frame after the 0.01 second wait, so the shop lookup runs after
 		// other objects have had a frame.
-		bool x = true;
 		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
 		yield return new WaitForSeconds(0.01f);
-		if (EnterShop == x)
+		if (EnterShop)
 		{
 			// The shop is found by the clone name "ZS(Clone)"; once hidden it is no longer found, and
 			// the doors keep the one found last.
@@ -42,8 +41,7 @@ public class LANRAVANShopDoor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
-		if (EnterShop == x)
+		if (EnterShop)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 1))
 			{

@@ -39,8 +39,7 @@ public class LANRAVANShopStat : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
-		if (Bought == x)
+		if (Bought)
 		{
 			// Set every frame after purchase, replacing the stand's image with EmptyTexture.
 			RenderSource.GetComponent<Renderer>().material.mainTexture = EmptyTexture;
@@ -64,14 +63,14 @@ public class LANRAVANShopStat : MonoBehaviour
 				{
 					if (Input.GetKeyDown(LANRAVANKeyBindings.StaticKeyBindings[5].ToString()))
 					{
-						if (IsCurrentHeart == x)
+						if (IsCurrentHeart)
 						{
 							HHOGUI.CurrentHearts += 2;
 							Bought = true;
 							HHOGUI.Candies -= Cost;
 							GetComponent<AudioSource>().PlayOneShot(Audio);
 						}
-						if (IsHeart == x)
+						if (IsHeart)
 						{
 							// MaxHearts must be 8 or less to buy; at 9 the key press does nothing
 							// and Bought stays false.
@@ -83,7 +82,7 @@ public class LANRAVANShopStat : MonoBehaviour
 								GetComponent<AudioSource>().PlayOneShot(Audio);
 							}
 						}
-						if (IsMana == x)
+						if (IsMana)
 						{
 							if (HHOGUI.MaxMana < 9)
 							{
@@ -102,7 +101,7 @@ public class LANRAVANShopStat : MonoBehaviour
 				// effect here.
 				if (Input.GetKeyDown("q"))
 				{
-					if (IsHeart == x)
+					if (IsHeart)
 					{
 						if (HHOGUI.MaxHearts < 9)
 						{
@@ -111,7 +110,7 @@ public class LANRAVANShopStat : MonoBehaviour
 							GetComponent<AudioSource>().PlayOneShot(Audio);
 						}
 					}
-					if (IsMana == x)
+					if (IsMana)
 					{
 						if (HHOGUI.MaxMana < 9)
 						{
@@ -126,7 +125,7 @@ public class LANRAVANShopStat : MonoBehaviour
 		else
 		{
 			Text.active = false;
-			if (FinalShop == x)
+			if (FinalShop)
 			{
 				FinalShopText.active = false;
 			}

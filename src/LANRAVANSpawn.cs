@@ -49,7 +49,6 @@ public class LANRAVANSpawn : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
 		if (ChanceToSpawn < 2)
 		{
@@ -64,7 +63,7 @@ public class LANRAVANSpawn : MonoBehaviour
 				}
 			}
 			// Needs the player beyond 12 units after Entered was set on an earlier frame.
-			if (!(Vector3.Distance(transform.position, Player.transform.position) <= 12) && MustCrossFirst == x && Entered == x)
+			if (!(Vector3.Distance(transform.position, Player.transform.position) <= 12) && MustCrossFirst && Entered)
 			{
 				IO = UnityEngine.Object.Instantiate(Enemy[UnityEngine.Random.Range(0, Enemy.Length)], transform.position, transform.rotation) as GameObject;
 				IO.transform.parent = Storage.transform;

@@ -32,9 +32,8 @@ public class LANRAVANSpawnerAI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool y = true;
 		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
-		if (Reset == y)
+		if (Reset)
 		{
 			// Cleared before starting the coroutine so each cycle runs only one ResetSpawn.
 			Reset = false;

@@ -35,9 +35,8 @@ public class LANRAVANUnlockEffect : MonoBehaviour
 
 	public virtual IEnumerator TheSwoop()
 	{
-		bool x = true;
 		yield return new WaitForSeconds(0.1f);
-		if (Swoop == x)
+		if (Swoop)
 		{
 			bool swoop = Swoop = false;
 			GetComponent<Animation>().Play(Swoopy);

@@ -73,7 +73,6 @@ public class LANRAVANZomboAI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
 		FrameSpeed = MoveSpeed * 2 / (MoveSpeed * 10 * MoveSpeed);
 		if (!(transform.position.x - Player.transform.position.x <= 0))
 		{
@@ -90,7 +89,7 @@ public class LANRAVANZomboAI : MonoBehaviour
 			int blinkReset = BlinkReset = 0;
 			StartCoroutine_Auto(Blink());
 		}
-		if (AddBlink == x)
+		if (AddBlink)
 		{
 			bool addBlink = AddBlink = false;
 			StartCoroutine_Auto(ResetAddBlink());
@@ -105,22 +104,22 @@ public class LANRAVANZomboAI : MonoBehaviour
 		{
 			bool moveCloser2 = MoveCloser = false;
 		}
-		if (FacingRight == x)
+		if (FacingRight)
 		{
 			GroupedTextures.transform.localScale = new Vector3(1, 1, 1);
 		}
-		if (FacingLeft == x)
+		if (FacingLeft)
 		{
 			GroupedTextures.transform.localScale = new Vector3(-1, 1, 1);
 		}
-		if (MoveCloser == x)
+		if (MoveCloser)
 		{
 			Legs.GetComponent<Renderer>().material.mainTexture = LegWalkingTexture[CurrentFrame];
-			if (FacingRight == x)
+			if (FacingRight)
 			{
 				transform.Translate(Vector3.right * MoveSpeed * Time.deltaTime);
 			}
-			if (FacingLeft == x)
+			if (FacingLeft)
 			{
 				transform.Translate(Vector3.left * MoveSpeed * Time.deltaTime);
 			}
@@ -129,7 +128,7 @@ public class LANRAVANZomboAI : MonoBehaviour
 		{
 			Legs.GetComponent<Renderer>().material.mainTexture = IdleTexture;
 		}
-		if (AnimationReset == x)
+		if (AnimationReset)
 		{
 			StartCoroutine_Auto(Animate());
 			bool animationReset = AnimationReset = false;

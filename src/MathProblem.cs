@@ -31,8 +31,7 @@ public class MathProblem : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
-		if (NewEquation == x)
+		if (NewEquation)
 		{
 			bool newEquation = NewEquation = false;
 			StartCoroutine_Auto(CreateEquation());

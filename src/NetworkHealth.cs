@@ -20,8 +20,7 @@ public class NetworkHealth : MonoBehaviour
     
     public virtual void OnTriggerEnter(object player)
     {
-        var UseTrue = true;
-        if (useScript == UseTrue)
+        if (useScript)
         {
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScriptLang.UnityRuntimeServices.GetProperty(UnityScriptLang.UnityRuntimeServices.GetProperty(player, "gameObject"), "tag"), "Bullet"))
             {
@@ -32,15 +31,14 @@ public class NetworkHealth : MonoBehaviour
     
     public virtual void Update()
     {
-        var UseTrue = true;
-        if (useScript == UseTrue)
+        if (useScript)
         {
             DesplayHealth.desplay = health;
         }
         // With the default health of 100 and damage of 50, two hits bring health to 0. At that
         // point dead is raised and health is refilled here, before RespawnNetwork moves the
         // player.
-        if ((health < 1) && (useScript == UseTrue))
+        if ((health < 1) && useScript)
         {
             DesplayHealth.desplay = health;
             dead = true;
@@ -54,8 +52,7 @@ public class NetworkHealth : MonoBehaviour
     
     public virtual void OnNetworkInstantiate(NetworkMessageInfo msg)
     {
-        var UseTrue = true;
-        if (GetComponent<UnityEngine.NetworkView>().isMine == UseTrue)
+        if (GetComponent<UnityEngine.NetworkView>().isMine)
         {
             DesplayHealth.desplay = health;
             useScript = true;

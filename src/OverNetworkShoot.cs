@@ -22,8 +22,7 @@ public class OverNetworkShoot : MonoBehaviour
 
     public virtual void Update()
     {
-        bool y = true;
-        if (canControl == y && Input.GetButtonUp("Fire1"))
+        if (canControl && Input.GetButtonUp("Fire1"))
         {
             Transform clone;
             clone = (Transform)Network.Instantiate(bullet, spawnpoint.position, transform.rotation, 0);
@@ -34,9 +33,8 @@ public class OverNetworkShoot : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        bool x = true;
-        if (this.GetComponent<NetworkView>().isMine == x) canControl = true;
+        if (this.GetComponent<NetworkView>().isMine) canControl = true;
         else { canControl = false; }
-        if (autoSpawnpoint == x) { spawnpoint = transform; }
+        if (autoSpawnpoint) { spawnpoint = transform; }
     }
 }

@@ -17,11 +17,10 @@ public class PatherAI : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		bool x = true;
 		Point = GameObject.Find("BritishDreadnought(1)Point");
 		transform.LookAt(Point.transform);
 		yield return new WaitForSeconds(0.01f);
-		if (CanSpawn == x)
+		if (CanSpawn)
 		{
 			Debug.Log("Spawned");
 		}

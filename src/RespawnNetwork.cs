@@ -14,11 +14,10 @@ public class RespawnNetwork : MonoBehaviour
     
     public virtual void Update()
     {
-        var UseTrue = true;
         // Player is assigned by NetworkHealth.OnNetworkInstantiate for the locally owned player.
-        if (Player != null && Player.GetComponent<UnityEngine.NetworkView>().isMine == UseTrue)
+        if (Player != null && Player.GetComponent<UnityEngine.NetworkView>().isMine)
         {
-            if (NetworkHealth.dead == UseTrue)
+            if (NetworkHealth.dead)
             {
                 Player.transform.position = spawn.position;
                 NetworkHealth.health = 100;

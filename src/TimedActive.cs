@@ -18,10 +18,9 @@ public class TimedActive : MonoBehaviour
 	
 	public virtual IEnumerator Start()
 	{
-		bool x = true;
 		yield return new WaitForSeconds(Timez);
 		Objecty.active = true;
-		if (DestroySelf == x)
+		if (DestroySelf)
 			Destroy(gameObject);
 	}
 	

@@ -89,7 +89,6 @@ public class UBoatTest : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool rr = true;
 		angleBetween = Vector3.Angle(transform.forward, TargetedEnemy.transform.position - transform.position);
 		if (angleBetween >= 3 || angleBetween <= -3)
 		{
@@ -104,7 +103,7 @@ public class UBoatTest : MonoBehaviour
 		{
 			AngledUp = true;
 		}
-		if (AngledUp == rr && GunOperationable == 1 && MainGunCanFire == 1)
+		if (AngledUp && GunOperationable == 1 && MainGunCanFire == 1)
 		{
 			StartCoroutine(FireMainGun());
 			MainGunCanFire = 0;
@@ -141,7 +140,7 @@ public class UBoatTest : MonoBehaviour
 		{
 			CurrentSpeed = 0;
 		}
-		if (Moving == rr)
+		if (Moving)
 		{
 			TurnSpeed = CurrentSpeed / 15000;
 		}
@@ -172,19 +171,19 @@ public class UBoatTest : MonoBehaviour
 			Moving = false;
 		}
 		transform.Translate(Vector3.forward * CurrentSpeed * Time.deltaTime);
-		if (Moving == rr && !InRangeOfPoint)
+		if (Moving && !InRangeOfPoint)
 		{
 			if (CurrentSpeed > TopSpeed)
 			{
 				CurrentSpeed = TopSpeed;
 			}
-			if (SpeedReset == rr && CurrentSpeed < TopSpeed)
+			if (SpeedReset && CurrentSpeed < TopSpeed)
 			{
 				SpeedReset = false;
 				StartCoroutine(ResetSpeedDial());
 			}
 		}
-		else if (Deaccelerate == rr && SpeedReductionReset == rr)
+		else if (Deaccelerate && SpeedReductionReset)
 		{
 			if (CurrentSpeed > 0)
 			{
@@ -241,8 +240,7 @@ public class UBoatTest : MonoBehaviour
 	
 	public virtual void SpawnPosition()
 	{
-		bool or = true;
-		if (CanMove == or)
+		if (CanMove)
 		{
 			Vector3 pos = Input.mousePosition;
 			pos.z = 150;

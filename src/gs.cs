@@ -44,12 +44,11 @@ public class gs : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.GetButtonDown("Fire1") && !this.Swinging && !this.ObjectInFrontOfTool)
         {
             StartCoroutine_Auto(Swing());
         }
-        if (this.Swinging == flag && this.ObjectInFrontOfTool == flag)
+        if (this.Swinging && this.ObjectInFrontOfTool)
         {
             this.StopAnimation();
         }

@@ -8,11 +8,10 @@ public class networkcam : UnityEngine.MonoBehaviour {
     }
 
     public virtual void OnNetworkInstantiate(UnityEngine.NetworkMessageInfo msg) {
-        bool y = true;
         // x and the repeated GetComponent calls all refer to this object's single Camera
         // component.
         UnityEngine.Camera x = GetComponent<UnityEngine.Camera>();
-        if (GetComponent<UnityEngine.NetworkView>().isMine==y) {
+        if (GetComponent<UnityEngine.NetworkView>().isMine) {
             GetComponent<UnityEngine.Camera>().enabled = true;
             x.enabled = true;
         }

@@ -23,8 +23,7 @@ public class test : MonoBehaviour
     
     public virtual void Update()
     {
-        var SetUpTrue = true;
-        if (SetUpChat == SetUpTrue)
+        if (SetUpChat)
         {
             // The scan stops one line short of the end. For the lines A, B, A, p, q, B, z, index 2
             // opens a section and index 5 closes it, which stores 3 and 4 in TextSections[0] and
@@ -36,7 +35,7 @@ public class test : MonoBehaviour
                     SetUpChatHighlighting = true;
                     TextSections[0 + (SectionsGoneThrough * 2)] = SetUpChatCN + 1;
                 }
-                if ((SetUpChatHighlighting == SetUpTrue) && (DialogLines[SetUpChatCN] == DialogLines[1]))
+                if (SetUpChatHighlighting && (DialogLines[SetUpChatCN] == DialogLines[1]))
                 {
                     TextSections[1 + (SectionsGoneThrough * 2)] = SetUpChatCN - 1;
                     SectionsGoneThrough += 1;
