@@ -72,20 +72,20 @@ public class LANRAVANArcherAI : MonoBehaviour
 	{
 		gameObject.GetComponent<HHOAI>().StopWalking = true;
 		yield return new WaitForSeconds(Random.Range(InitialFireTime / 1.25f,InitialFireTime * 1.25f));
-		GameObject FP;
+		GameObject arrow;
 		if(gameObject.GetComponent<HHOAI>().FacingRight)
 		{
-			FP = (GameObject)Instantiate(Projectile[0], TraPoint[1].position, TraPoint[1].rotation);
-			Vector3 FPVelocity = FP.GetComponent<Rigidbody>().velocity;
-			FPVelocity.x = 25;
-			FP.GetComponent<Rigidbody>().velocity = FPVelocity;
+			arrow = (GameObject)Instantiate(Projectile[0], TraPoint[1].position, TraPoint[1].rotation);
+			Vector3 arrowVelocity = arrow.GetComponent<Rigidbody>().velocity;
+			arrowVelocity.x = 25;
+			arrow.GetComponent<Rigidbody>().velocity = arrowVelocity;
 		}
 		if(gameObject.GetComponent<HHOAI>().FacingLeft)
 		{
-			FP = (GameObject)Instantiate(Projectile[1], TraPoint[2].position, TraPoint[2].rotation);
-			Vector3 FPVelocity = FP.GetComponent<Rigidbody>().velocity;
-			FPVelocity.x = -25;
-			FP.GetComponent<Rigidbody>().velocity = FPVelocity;
+			arrow = (GameObject)Instantiate(Projectile[1], TraPoint[2].position, TraPoint[2].rotation);
+			Vector3 arrowVelocity = arrow.GetComponent<Rigidbody>().velocity;
+			arrowVelocity.x = -25;
+			arrow.GetComponent<Rigidbody>().velocity = arrowVelocity;
 		}
 		if(PlayerInRange || Vector3.Distance(transform.position,Player.transform.position) < 0.25f)
 			if(HHOGUI.CanTakeDamage)

@@ -16,8 +16,8 @@ public class LANRAVANSideRoomReward : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Transform x = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Transform storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
 		II = UnityEngine.Object.Instantiate(Reward[UnityEngine.Random.Range(0, Reward.Length)], transform.position, transform.rotation) as GameObject;
-		II.transform.parent = x.transform;
+		II.transform.parent = storage.transform;
 	}
 }

@@ -10,10 +10,10 @@ public class LookAtMouse : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = Camera.main.WorldToScreenPoint(transform.position);
-		Vector3 vector2 = Input.mousePosition - vector;
-		float num = Mathf.Atan2(vector2.y, vector2.x) * 57.29578f;
-		transform.rotation = Quaternion.AngleAxis(num, Vector3.forward);
+		Vector3 screenPosition = Camera.main.WorldToScreenPoint(transform.position);
+		Vector3 direction = Input.mousePosition - screenPosition;
+		float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
+		transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 	}
 
 	public virtual void Main()
