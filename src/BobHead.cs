@@ -39,21 +39,15 @@ public class BobHead : UnityEngine.MonoBehaviour {
 			float waveSlice = UnityEngine.Mathf.Abs(xv)+UnityEngine.Mathf.Abs(yv);
 			waveSlice = UnityEngine.Mathf.Clamp(waveSlice, 0, 1f);
 			bobbingAmount = waveSlice*bobbingAmount;
-			float temp = this.midpoint+bobbingAmount;
-			UnityEngine.Vector3 v = this.transform.localPosition;
-			float newY;
-			v.y = newY = temp;
-			UnityEngine.Vector3 localPosition;
-			this.transform.localPosition = localPosition = v;
+			UnityEngine.Vector3 localPosition = this.transform.localPosition;
+			localPosition.y = this.midpoint+bobbingAmount;
+			this.transform.localPosition = localPosition;
 		}
 		else 
 		{
-			float temp_1 = this.midpoint;
-			UnityEngine.Vector3 v_1 = this.transform.localPosition;
-			float newY;
-			v_1.y = newY = temp_1;
-			UnityEngine.Vector3 localPosition;
-			this.transform.localPosition = localPosition = v_1;
+			UnityEngine.Vector3 localPosition = this.transform.localPosition;
+			localPosition.y = this.midpoint;
+			this.transform.localPosition = localPosition;
 		}
     }
 }

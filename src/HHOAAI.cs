@@ -128,10 +128,9 @@ public class HHOAAI : MonoBehaviour
         Health = Random.Range(MinStartingHealth, MaxStartingHealth);
         AnimationReset = true;
         Player = GameObject.FindWithTag("Player").transform;
-        float x2 = Random.Range(0.1f, 0.4f);
-        Vector3 _ = GroupedTextures.transform.position;
-        _.z = x2;
-        GroupedTextures.transform.position = _;
+        Vector3 position = GroupedTextures.transform.position;
+        position.z = Random.Range(0.1f, 0.4f);
+        GroupedTextures.transform.position = position;
         yield return new WaitForSeconds(0.01f);
         // With health 50 and speed 2, difficulty 0 gives 37.5 and 1.75, difficulty 2 about 58.3
         // and 2.25, and difficulty 3 about 66.7 and 2.4.
@@ -181,14 +180,12 @@ public class HHOAAI : MonoBehaviour
         if (Transport)
         {
             Transport = false;
-            float _ = Player.position.x;
-            Vector3 __ = transform.position;
-            __.x = _;
-            transform.position = __;
-            float _2 = Player.position.y;
-            Vector3 __2 = transform.position;
-            __2.y = _2;
-            transform.position = __2;
+            Vector3 position = transform.position;
+            position.x = Player.position.x;
+            transform.position = position;
+            position = transform.position;
+            position.y = Player.position.y;
+            transform.position = position;
         }
         FindClosestEnemy();
         if (Target == null) { Target = Player; MoveCloser = true; }
@@ -201,10 +198,9 @@ public class HHOAAI : MonoBehaviour
         {
             if (Grounded)
             {
-                float _ = 12.5f;
-                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
-                __.y = _;
-                transform.GetComponent<Rigidbody>().velocity = __;
+                Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
+                velocity.y = 12.5f;
+                transform.GetComponent<Rigidbody>().velocity = velocity;
             }
             else
             {
@@ -252,25 +248,21 @@ public class HHOAAI : MonoBehaviour
                                         // Adds KnockBack, 5 by default, to the target's upward
                                         // velocity; the x line adds 0, so horizontal speed is
                                         // kept, and both facings act the same.
-                                        float _ = Target.GetComponent<Rigidbody>().velocity.y + KnockBack;
-                                        Vector3 __ = Target.GetComponent<Rigidbody>().velocity;
-                                        __.y = _;
-                                        Target.GetComponent<Rigidbody>().velocity = __;
-                                        float _2 = (Target.GetComponent<Rigidbody>().velocity.x) + (0);
-                                        Vector3 __2 = Target.GetComponent<Rigidbody>().velocity;
-                                        __2.x = _2;
-                                        Target.GetComponent<Rigidbody>().velocity = __2;
+                                        Vector3 velocity = Target.GetComponent<Rigidbody>().velocity;
+                                        velocity.y += KnockBack;
+                                        Target.GetComponent<Rigidbody>().velocity = velocity;
+                                        velocity = Target.GetComponent<Rigidbody>().velocity;
+                                        velocity.x += 0;
+                                        Target.GetComponent<Rigidbody>().velocity = velocity;
                                     }
                                     if (FacingLeft)
                                     {
-                                        float _3 = Target.GetComponent<Rigidbody>().velocity.y + KnockBack;
-                                        Vector3 __3 = Target.GetComponent<Rigidbody>().velocity;
-                                        __3.y = _3;
-                                        Target.GetComponent<Rigidbody>().velocity = __3;
-                                        float _4 = (Target.GetComponent<Rigidbody>().velocity.x) + (0);
-                                        Vector3 __4 = Target.GetComponent<Rigidbody>().velocity;
-                                        __4.x = _4;
-                                        Target.GetComponent<Rigidbody>().velocity = __4;
+                                        Vector3 velocity = Target.GetComponent<Rigidbody>().velocity;
+                                        velocity.y += KnockBack;
+                                        Target.GetComponent<Rigidbody>().velocity = velocity;
+                                        velocity = Target.GetComponent<Rigidbody>().velocity;
+                                        velocity.x += 0;
+                                        Target.GetComponent<Rigidbody>().velocity = velocity;
                                     }
                                 }
                             }
@@ -350,10 +342,9 @@ public class HHOAAI : MonoBehaviour
             CanMoveRight = false;
             if (Grounded && FacingRight)
             {
-                float _ = 12.5f;
-                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
-                __.y = _;
-                transform.GetComponent<Rigidbody>().velocity = __;
+                Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
+                velocity.y = 12.5f;
+                transform.GetComponent<Rigidbody>().velocity = velocity;
             }
         }
         else
@@ -365,10 +356,9 @@ public class HHOAAI : MonoBehaviour
             CanMoveLeft = false;
             if (Grounded && FacingLeft)
             {
-                float _ = 12.5f;
-                Vector3 __ = transform.GetComponent<Rigidbody>().velocity;
-                __.y = _;
-                transform.GetComponent<Rigidbody>().velocity = __;
+                Vector3 velocity = transform.GetComponent<Rigidbody>().velocity;
+                velocity.y = 12.5f;
+                transform.GetComponent<Rigidbody>().velocity = velocity;
             }
         }
         else

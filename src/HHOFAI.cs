@@ -113,10 +113,8 @@ public class HHOFAI : MonoBehaviour
 		Player = GameObject.FindWithTag("Player").transform;
 		
 		
-		var Pos = Random.Range (0.1f, 0.4f);
-		
 		Vector3 groupedPosition = GroupedTextures.transform.position;
-		groupedPosition.z = Pos;
+		groupedPosition.z = Random.Range (0.1f, 0.4f);
 		GroupedTextures.transform.position = groupedPosition;
 		
 		

@@ -63,8 +63,7 @@ public class LANRAVANClosestLoot : MonoBehaviour
             }
         }
         FindClosestEnemy();
-        var temp = FindClosestEnemy();
-        ClosestLoot = temp;
+        ClosestLoot = FindClosestEnemy();
     }
     
     public virtual GameObject FindClosestEnemy()

@@ -8,27 +8,21 @@ public class LANRAVANContinue : MonoBehaviour
 
 	public virtual void OnEnable()
 	{
-		float Least;
-		Vector3 OCYes;
-		int We;
-		Vector3 Ahh;
 		if(PlayerPrefs.GetInt("LANRAVAN.S1-2") < 1)
 		{
 			ContinueButton.active = false;
 			Billy.active = true;
-			Least = 7.6f;
-			OCYes = OtherButtons.transform.position;
-			OCYes.y = Least;
-			OtherButtons.transform.position = OCYes;
+			Vector3 position = OtherButtons.transform.position;
+			position.y = 7.6f;
+			OtherButtons.transform.position = position;
 		}
 		else
 		{
 			ContinueButton.active = true;
 			Billy.active = false;
-			We = 6;
-			Ahh = OtherButtons.transform.position;
-			Ahh.y = We;
-			OtherButtons.transform.position = Ahh;
+			Vector3 position = OtherButtons.transform.position;
+			position.y = 6;
+			OtherButtons.transform.position = position;
 		}
 	}
 

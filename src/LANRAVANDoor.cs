@@ -114,12 +114,9 @@ public class LANRAVANDoor : MonoBehaviour
 		LANRAVANGeneralCommands.TeleportAllies = true;
 		LANRAVANDoorCommand.LastRoomLeft = transform.root.gameObject;
 		LANRAVANDoorCommand.PlayerHallX = (int)(Door.transform.position.x);
-		Vector3 y;
-		float x;
-		x = 11;
-		y = Player.position;
-		y.x = x;
-		Player.position = y;
+		Vector3 position = Player.position;
+		position.x = 11;
+		Player.position = position;
 		SideRoom.active = true;
 		LANRAVANDoorCommand.LastRoomLeft.active = false;
 	}
@@ -157,12 +154,9 @@ public class LANRAVANDoor : MonoBehaviour
 		Instantiate(Audio);
 		LANRAVANDoorCommand.InHallway = true;
 		
-		Vector3 y;
-		float x;
-		x = LANRAVANDoorCommand.PlayerHallX;
-		y = Player.position;
-		y.x = x;
-		Player.position = y;
+		Vector3 position = Player.position;
+		position.x = LANRAVANDoorCommand.PlayerHallX;
+		Player.position = position;
 
 		transform.root.gameObject.active = false;
 		LANRAVANDoorCommand.LastRoomLeft.active = true;

@@ -78,19 +78,13 @@ public class LANRAVANDoorCommand : MonoBehaviour
 
 		if (LANRAVANGeneralCommands.EndlessMode == 1)
 		{
-			Vector3 which;
-			float x;
-			x = -2;
-			which = Player.transform.position;
-			which.x = x;
-			Player.transform.position = which;
+			Vector3 position = Player.transform.position;
+			position.x = -2;
+			Player.transform.position = position;
 
-			Vector3 dur;
-			float z;
-			z = 0.5f;
-			dur = Player.transform.position;
-			dur.y = z;
-			Player.transform.position = dur;
+			position = Player.transform.position;
+			position.y = 0.5f;
+			Player.transform.position = position;
 			CurrentHall = IO;
 			CheckingHallway = false;
 		}
@@ -100,32 +94,20 @@ public class LANRAVANDoorCommand : MonoBehaviour
 			if (CurrentHall == null)
 			{
 				IO = Instantiate(NextRoomToSpawn);
-				Vector3 y;
-				float x;
-				x = 0;
-				y = IO.transform.position;
-				y.x = x;
-				IO.transform.position = y;
+				Vector3 position = IO.transform.position;
+				position.x = 0;
+				IO.transform.position = position;
 
-				Vector3 yo;
-				float z;
-				z = 0.8682469f;
-				yo = IO.transform.position;
-				yo.z = z;
-				IO.transform.position = yo;
+				position = IO.transform.position;
+				position.z = 0.8682469f;
+				IO.transform.position = position;
 
-				Vector3 wtf;
-				float fuck;
-				fuck = XPosition;
-				wtf = Player.transform.position;
-				wtf.x = fuck;
-				Player.transform.position = wtf;
-				Vector3 youdown;
-				float fine;
-				fine = 0.5f;
-				youdown = Player.transform.position;
-				youdown.y = fine;
-				Player.transform.position = youdown;
+				position = Player.transform.position;
+				position.x = XPosition;
+				Player.transform.position = position;
+				position = Player.transform.position;
+				position.y = 0.5f;
+				Player.transform.position = position;
 				CurrentHall = IO;
 				CheckingHallway = false;
 			}
@@ -317,30 +299,21 @@ public class LANRAVANDoorCommand : MonoBehaviour
 			if (LANRAVANGeneralCommands.EndlessMode == 1)
 			{
 				Debug.Log("WHERE??");
-				Vector3 which;
-				float a;
-				a = -2;
-				which = Player.transform.position;
-				which.x = a;
-				Player.transform.position = which;
+				Vector3 position = Player.transform.position;
+				position.x = -2;
+				Player.transform.position = position;
 
-				Vector3 dur;
-				float z;
-				z = 0.5f;
-				dur = Player.transform.position;
-				dur.y = z;
-				Player.transform.position = dur;
+				position = Player.transform.position;
+				position.y = 0.5f;
+				Player.transform.position = position;
 				CurrentHall = IO;
 				CheckingHallway = false;
 			}
 			
 			else
 			{
-				Vector3 position;
-				float y;
-				y = XPosition;
-				position = Player.transform.position;
-				position.x = y;
+				Vector3 position = Player.transform.position;
+				position.x = XPosition;
 				Player.transform.position = position;
 			}
 

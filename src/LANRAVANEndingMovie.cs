@@ -18,12 +18,9 @@ public class LANRAVANEndingMovie : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x;
-		x = true;
-
-		if (EndingMovie == x)
+		if (EndingMovie)
 		{
-			if (StartMovie == x)
+			if (StartMovie)
 			{
 				StartMovie = false;
 				StartCoroutine(PlayMovie());
@@ -33,8 +30,6 @@ public class LANRAVANEndingMovie : MonoBehaviour
 	
 	public virtual IEnumerator PlayMovie()
 	{
-		bool x;
-		x = true;
 		yield return new WaitForSeconds(0.1f);
 
 		if (LANRAVANGeneralCommands.PaperShredsGotten < 3)

@@ -161,7 +161,6 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 		HHOGUI.CurrentBar = 8;
 		LoadingFile = false;
 		LoadingDone = true;
-		bool StrikePackage = false;
 		StrikePackageUnlocked = 0;
 		this.SaveTheGameFunctions();
 		
@@ -299,10 +298,10 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 
 			if (!MenuCommands)
 			{
-				UnityEngine.GameObject x = UnityEngine.Object.Instantiate(LANRAVANDoorCommand.NextRoomToSpawn);
-				x.transform.position = (new UnityEngine.Vector3(0,x.transform.position.y,x.transform.position.z));
-				x.transform.position = (new UnityEngine.Vector3(x.transform.position.x,x.transform.position.y,0.8682469f));
-				LANRAVANDoorCommand.CurrentHall = x;
+				UnityEngine.GameObject hall = UnityEngine.Object.Instantiate(LANRAVANDoorCommand.NextRoomToSpawn);
+				hall.transform.position = (new UnityEngine.Vector3(0,hall.transform.position.y,hall.transform.position.z));
+				hall.transform.position = (new UnityEngine.Vector3(hall.transform.position.x,hall.transform.position.y,0.8682469f));
+				LANRAVANDoorCommand.CurrentHall = hall;
 				Player = UnityEngine.GameObject.FindWithTag("Player").transform;
 				Player.transform.position = (new UnityEngine.Vector3(LANRAVANDoorCommand.XPosition, Player.transform.position.y, Player.transform.position.z));
 			}

@@ -3,15 +3,13 @@ public class LANRAVANHead : UnityEngine.MonoBehaviour
 {
 	public virtual void Start()
 	{
-		float x = this.transform.position.z - 0.8f;
-		UnityEngine.Vector3 y = this.transform.position;
-		y.z = x;
-		this.transform.position = y;
+		UnityEngine.Vector3 position = this.transform.position;
+		position.z -= 0.8f;
+		this.transform.position = position;
 		
-		float z = this.transform.position.y + 0.4f;
-		UnityEngine.Vector3 w = this.transform.position;
-		w.y = z;
-		this.transform.position = w;
+		position = this.transform.position;
+		position.y += 0.4f;
+		this.transform.position = position;
 	}
 
 	public virtual void Main()

@@ -141,18 +141,12 @@ public class LANRAVANLastDoor : MonoBehaviour
 		CurrentRoom = transform.root.gameObject;
 		Destroy(CurrentRoom);
 		IO = Instantiate(LANRAVANDoorCommand.NextRoomToSpawn);
-		int num = 0;
-		Vector3 position;
-		Vector3 vector = position = IO.transform.position;
-		float num2;
-		vector.x = num2 = num;
-		IO.transform.position = position = vector;
-		float num3 = 0.8682469f;
-		Vector3 position2;
-		Vector3 vector2 = position2 = IO.transform.position;
-		float z;
-		vector2.z = z = num3;
-		IO.transform.position = position2 = vector2;
+		Vector3 position = IO.transform.position;
+		position.x = 0;
+		IO.transform.position = position;
+		position = IO.transform.position;
+		position.z = 0.8682469f;
+		IO.transform.position = position;
 		LANRAVANDoorCommand.CurrentHall = IO;
 		LANRAVANGeneralCommands.TeleportAllies = true;
 	}

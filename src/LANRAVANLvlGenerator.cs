@@ -49,12 +49,9 @@ public class LANRAVANLvlGenerator : MonoBehaviour
 				TorchReset++;
 				TilesDone++;
 				Move = false;
-				float num = transform.position.x + 2;
-				Vector3 position;
-				Vector3 vector = position = transform.position;
-				float x;
-				vector.x = x = num;
-				transform.position = position = vector;
+				Vector3 position = transform.position;
+				position.x += 2;
+				transform.position = position;
 				RNumber[0] = UnityEngine.Random.Range(0, 9);
 				RandomNumber2 = UnityEngine.Random.Range(0, 15);
 				CommandFunction = true;
@@ -63,8 +60,8 @@ public class LANRAVANLvlGenerator : MonoBehaviour
 			{
 				if (TilesDone == 15 && SpawnShop)
 				{
-					GameObject gameObject = GameObject.Find("ZS(Clone)");
-					Destroy(gameObject);
+					GameObject oldShop = GameObject.Find("ZS(Clone)");
+					Destroy(oldShop);
 					Instantiate(ZomboShop);
 					IO = (GameObject)Instantiate(ShopDoor, SpawnTransform[0].position, SpawnTransform[0].rotation);
 					CommandFunction = false;

@@ -114,45 +114,45 @@ public class LANRAVANUnlockCommand : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(Audio);
 			if (TypeUnlocked == 1)
 			{
-				int typeUnlocked = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button1Cost;
 				LANRAVANGeneralCommands.NumberOfFloorWeaponsUnlocked++;
-				bool flag = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 			if (TypeUnlocked == 2)
 			{
-				int typeUnlocked2 = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button2Cost;
 				LANRAVANGeneralCommands.NumberOfBasementWeaponsUnlocked++;
-				bool flag2 = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 			if (TypeUnlocked == 3)
 			{
-				int typeUnlocked3 = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button3Cost;
 				LANRAVANGeneralCommands.BasementsUnlocked = 1;
-				bool flag3 = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 			if (TypeUnlocked == 4)
 			{
-				int typeUnlocked4 = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button4Cost;
 				LANRAVANGeneralCommands.StrikePackageUnlocked = 1;
-				bool flag4 = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 			if (TypeUnlocked == 5)
 			{
-				int typeUnlocked5 = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button5Cost;
 				LANRAVANGeneralCommands.DifficultyUnlocked = 1;
-				bool flag5 = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 			if (TypeUnlocked == 6)
 			{
-				int typeUnlocked6 = TypeUnlocked = 0;
+				TypeUnlocked = 0;
 				LANRAVANGeneralCommands.UnlockablePoints -= Button6Cost;
 				LANRAVANGeneralCommands.DifficultyUnlocked = 2;
-				bool flag6 = LANRAVANGeneralCommands.SaveCurrentFunctions = true;
+				LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 			}
 		}
 		if (ButtonSelected == 1)

@@ -38,7 +38,7 @@ public class LANRAVANUnlockEffect : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		if (Swoop)
 		{
-			bool swoop = Swoop = false;
+			Swoop = false;
 			GetComponent<Animation>().Play(Swoopy);
 			if (UnlockType == 0)
 			{

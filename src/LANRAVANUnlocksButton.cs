@@ -57,34 +57,34 @@ public class LANRAVANUnlocksButton : MonoBehaviour
 		{
 			if (ButtonNumber == 1 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button1Cost)
 			{
-				int buttonNumber = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
-				bool flag = LANRAVANUnlockEffect.Swoop = true;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockEffect.Swoop = true;
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 			if (ButtonNumber == 2 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button2Cost)
 			{
-				int buttonNumber2 = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
-				bool flag2 = LANRAVANUnlockEffect.Swoop = true;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockEffect.Swoop = true;
 				LANRAVANUnlockEffect.UnlockType = 1;
 			}
 			if (ButtonNumber == 3 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button3Cost)
 			{
-				int buttonNumber3 = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 			if (ButtonNumber == 4 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button4Cost)
 			{
-				int buttonNumber4 = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 			if (ButtonNumber == 5 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button5Cost)
 			{
-				int buttonNumber5 = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 			if (ButtonNumber == 6 && LANRAVANGeneralCommands.UnlockablePoints + 1 > LANRAVANUnlockCommand.Button6Cost)
 			{
-				int buttonNumber6 = LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
+				LANRAVANUnlockCommand.TypeUnlocked = ButtonNumber;
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 		}

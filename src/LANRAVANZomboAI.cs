@@ -76,33 +76,33 @@ public class LANRAVANZomboAI : MonoBehaviour
 		FrameSpeed = MoveSpeed * 2 / (MoveSpeed * 10 * MoveSpeed);
 		if (!(transform.position.x - Player.transform.position.x <= 0))
 		{
-			bool facingRight = FacingRight = false;
-			bool facingLeft = FacingLeft = true;
+			FacingRight = false;
+			FacingLeft = true;
 		}
 		else
 		{
-			bool facingLeft2 = FacingLeft = false;
-			bool facingRight2 = FacingRight = true;
+			FacingLeft = false;
+			FacingRight = true;
 		}
 		if (BlinkReset > 4)
 		{
-			int blinkReset = BlinkReset = 0;
+			BlinkReset = 0;
 			StartCoroutine_Auto(Blink());
 		}
 		if (AddBlink)
 		{
-			bool addBlink = AddBlink = false;
+			AddBlink = false;
 			StartCoroutine_Auto(ResetAddBlink());
 			BlinkReset++;
 		}
 		xDistance = transform.position.x - Player.transform.position.x;
 		if (xDistance > 2.5f || !(xDistance >= -2.5f))
 		{
-			bool moveCloser = MoveCloser = true;
+			MoveCloser = true;
 		}
 		if (!(xDistance >= 1) && !(xDistance <= -1))
 		{
-			bool moveCloser2 = MoveCloser = false;
+			MoveCloser = false;
 		}
 		if (FacingRight)
 		{
@@ -131,7 +131,7 @@ public class LANRAVANZomboAI : MonoBehaviour
 		if (AnimationReset)
 		{
 			StartCoroutine_Auto(Animate());
-			bool animationReset = AnimationReset = false;
+			AnimationReset = false;
 		}
 	}
 

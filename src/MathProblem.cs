@@ -33,7 +33,7 @@ public class MathProblem : MonoBehaviour
 	{
 		if (NewEquation)
 		{
-			bool newEquation = NewEquation = false;
+			NewEquation = false;
 			StartCoroutine_Auto(CreateEquation());
 		}
 	}

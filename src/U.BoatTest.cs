@@ -95,8 +95,8 @@ public class UBoatTest : MonoBehaviour
 			AngledUp = false;
 			if (Moving == false)
 			{
-				Quaternion rotation2 = Quaternion.LookRotation(TargetedEnemy.transform.position - transform.position);
-				transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, 0.02f);
+				Quaternion rotation = Quaternion.LookRotation(TargetedEnemy.transform.position - transform.position);
+				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, 0.02f);
 			}
 		}
 		else
@@ -120,21 +120,17 @@ public class UBoatTest : MonoBehaviour
 		if (angleBetween < 130 && Vector3.Distance(TargetedEnemy.transform.position, transform.position) < Range)
 		{
 			GunOperationable = 1;
-			float value3 = Distance * RandomNumber[2];
-			Vector3 eulerAngles2 = Turret.transform.eulerAngles;
-			float num2 = value3;
-			eulerAngles2.x = num2;
-			Turret.transform.eulerAngles = eulerAngles2;
+			Vector3 eulerAngles = Turret.transform.eulerAngles;
+			eulerAngles.x = Distance * RandomNumber[2];
+			Turret.transform.eulerAngles = eulerAngles;
 		}
 		else
 		{
 			GunOperationable = 0;
 			FirstShot = 0;
-			int value4 = 180;
-			Vector3 eulerAngles3 = Turret.transform.eulerAngles;
-			float num3 = value4;
-			eulerAngles3.x = num3;
-			Turret.transform.eulerAngles = eulerAngles3;
+			Vector3 eulerAngles = Turret.transform.eulerAngles;
+			eulerAngles.x = 180;
+			Turret.transform.eulerAngles = eulerAngles;
 		}
 		if (CurrentSpeed < 0)
 		{
@@ -163,8 +159,8 @@ public class UBoatTest : MonoBehaviour
 		else if (!InRangeOfPoint)
 		{
 			Moving = true;
-			Quaternion rotation3 = Quaternion.LookRotation(SpawnedPoint.transform.position - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation3, TurnSpeed);
+			Quaternion rotation = Quaternion.LookRotation(SpawnedPoint.transform.position - transform.position);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, TurnSpeed);
 		}
 		else
 		{
@@ -244,14 +240,12 @@ public class UBoatTest : MonoBehaviour
 		{
 			Vector3 pos = Input.mousePosition;
 			pos.z = 150;
-			Vector3 vector = Camera.main.ScreenToWorldPoint(pos);
-			SpawnedPoint = (GameObject)Instantiate(yourObject, vector, Quaternion.identity);
+			Vector3 mouseWorldpoint = Camera.main.ScreenToWorldPoint(pos);
+			SpawnedPoint = (GameObject)Instantiate(yourObject, mouseWorldpoint, Quaternion.identity);
 			SpawnedPoint.name = gameObject.name + "Point";
-			int num = 3;
-			Vector3 position2 = SpawnedPoint.transform.position;
-			float num2 = num;
-			position2.y = num2;
-			SpawnedPoint.transform.position = position2;
+			Vector3 position = SpawnedPoint.transform.position;
+			position.y = 3;
+			SpawnedPoint.transform.position = position;
 		}
 	}
 	

@@ -27,7 +27,7 @@ public class fv : MonoBehaviour
 
 	public virtual IEnumerator DestroyIt()
 	{
-		bool first = First = false;
+		First = false;
 		yield return new WaitForSeconds(time);
 		UnityEngine.Object.Destroy(gameObject);
 	}

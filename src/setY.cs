@@ -20,17 +20,13 @@ public class SetY : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool @is = true;
-		if (SetAsNumber == @is)
+		if (SetAsNumber)
 		{
-			float y = Distance;
 			Vector3 position = transform.position;
-			float num;
-			position.y = num = y;
-			Vector3 vector;
-			transform.position = vector = position;
+			position.y = Distance;
+			transform.position = position;
 		}
-		if (SetAsObject == @is)
+		if (SetAsObject)
 		{
 			transform.position = Point.position;
 		}
