@@ -3,8 +3,6 @@
 /// </summary>
 [System.Serializable]
 public class ArmyManScrapt : UnityEngine.MonoBehaviour {
-    public ArmyManScrapt() {
-    }
 
     public virtual void Start() {
     }

@@ -5,8 +5,6 @@
 [System.Serializable]
 public class AssignRandomTexture : UnityEngine.MonoBehaviour {
     public UnityEngine.Texture[] Textures;
-    public AssignRandomTexture() {
-    }
 
     public virtual void Start() {
         gameObject.GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Textures[UnityEngine.Random.Range(0, this.Textures.Length)];

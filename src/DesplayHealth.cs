@@ -15,8 +15,4 @@ public class DesplayHealth : MonoBehaviour
     {
         GUI.Label(new Rect(10, 200, 100, 20), Boo.Lang.Runtime.RuntimeServices.op_Addition("Health:", desplay));
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -5,8 +5,6 @@
 [System.Serializable]
 public class Explode : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject Explosion;
-    public Explode() {
-    }
     public virtual System.Collections.IEnumerator Start() {
         yield return new UnityEngine.WaitForSeconds(10);
         UnityEngine.Object.Destroy(gameObject);

@@ -35,8 +35,4 @@ public class FPSInputController : MonoBehaviour
         motor.inputMoveDirection = transform.rotation*directionVector;
         motor.inputJump = Input.GetButton("Jump");
     }
-    
-    public virtual void Main()
-    {
-    }
 }

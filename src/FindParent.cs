@@ -5,8 +5,6 @@
 [System.Serializable]
 public class FindParent : UnityEngine.MonoBehaviour {
     [System.NonSerialized] public static UnityEngine.Transform target;
-    public FindParent() {
-    }
 
     public virtual void Update() {
         transform.parent = FindParent.target;

@@ -5,8 +5,6 @@
 [System.Serializable]
 public class FindParent2 : UnityEngine.MonoBehaviour {
     [System.NonSerialized] public static UnityEngine.Transform target;
-    public FindParent2() {
-    }
 
     public virtual void Update() {
         transform.parent = FindParent2.target;

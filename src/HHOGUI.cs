@@ -1142,9 +1142,4 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		LANRAVANController.BuffAmounts3[this.CostumeBuffIDs[HHOGUI.BodySlotID]] = this.CostumeBuffAmounts[HHOGUI.BodySlotID];
 		LANRAVANController.BuffAmounts4[this.CostumeBuffIDs[HHOGUI.LegsSlotID]] = this.CostumeBuffAmounts[HHOGUI.LegsSlotID];
 	}
-	
-	public virtual  void Main()
-	{
-		return;
-	}
 }

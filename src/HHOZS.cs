@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class HHOZS : MonoBehaviour
 {
-	public HHOZS()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		name = "ZS(Clone)";
@@ -16,9 +12,5 @@ public class HHOZS : MonoBehaviour
 	public virtual void Start()
 	{
 		name = "ZS(Clone)";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

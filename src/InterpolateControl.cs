@@ -20,8 +20,4 @@ public class InterpolateControl : MonoBehaviour
             Boo.Lang.Runtime.RuntimeServices.SetProperty(GetComponent("NetworkInterpolatedTransform"), "enabled", true);
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -90,8 +90,4 @@ public class LANRAVANClosestLoot : MonoBehaviour
         }
         return closest;
     }
-    
-    public virtual void Main()
-    {
-    }
 }

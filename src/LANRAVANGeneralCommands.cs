@@ -512,8 +512,4 @@ public class LANRAVANGeneralCommands : UnityEngine.MonoBehaviour
 		
 		yield break;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class LANRAVANHead : UnityEngine.MonoBehaviour
 		position.y += 0.4f;
 		this.transform.position = position;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

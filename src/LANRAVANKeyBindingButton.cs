@@ -7,8 +7,4 @@ public class LANRAVANKeyBindingButton : UnityEngine.MonoBehaviour
     {
         LANRAVANKeyBindings.KeyToChange = this.ButtonNumber;
     }
-
-	public virtual void Main()
-	{
-	}
 }

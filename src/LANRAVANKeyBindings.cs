@@ -148,8 +148,4 @@ public class LANRAVANKeyBindings : MonoBehaviour
 		PlayerPrefs.SetInt("LANRAVAN.KEYB9", KeyBindings[8]);
 		PlayerPrefs.SetInt("LANRAVAN.KEYB10", KeyBindings[9]);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

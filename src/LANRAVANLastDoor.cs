@@ -150,8 +150,4 @@ public class LANRAVANLastDoor : MonoBehaviour
 		LANRAVANDoorCommand.CurrentHall = IO;
 		LANRAVANGeneralCommands.TeleportAllies = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

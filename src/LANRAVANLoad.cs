@@ -52,8 +52,4 @@ public class LANRAVANLoad : MonoBehaviour
 			RainAudioSource.GetComponent<AudioSource>().volume = RainAudioSource.GetComponent<AudioSource>().volume - 0.1f * Time.deltaTime;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -57,8 +57,4 @@ public class LANRAVANLoot : MonoBehaviour
             Render[1].GetComponent<UnityEngine.Renderer>().material.mainTexture = Textures[LootID];
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

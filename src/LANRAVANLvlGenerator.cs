@@ -140,8 +140,4 @@ public class LANRAVANLvlGenerator : MonoBehaviour
 		yield return new WaitForSeconds(0.03f);
 		Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -35,8 +35,4 @@ public class LANRAVANMenu2Buttons : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class LANRAVANMenuButton : MonoBehaviour
 			LANRAVANGeneralCommands.SaveCurrentFunctions = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -29,8 +29,4 @@ public class LANRAVANMusicBallActive : MonoBehaviour
 			CanSpawn = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

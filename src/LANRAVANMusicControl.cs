@@ -160,8 +160,4 @@ public class LANRAVANMusicControl : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

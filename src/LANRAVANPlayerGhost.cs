@@ -13,8 +13,4 @@ public class LANRAVANPlayerGhost : MonoBehaviour
 	{
 		transform.Translate(Vector3.up * Speed * Time.deltaTime);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -12,9 +12,6 @@ public class LANRAVANPodium : MonoBehaviour
 	public GameObject Podium;
 	private bool Taken;
 	public AudioClip Clip;
-	public LANRAVANPodium()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -40,9 +37,5 @@ public class LANRAVANPodium : MonoBehaviour
 		{
 			Q.active = false;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

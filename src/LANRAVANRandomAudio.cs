@@ -6,16 +6,8 @@ public class LANRAVANRandomAudio : MonoBehaviour
 {
 	public AudioClip[] Audio;
 
-	public LANRAVANRandomAudio()
-	{
-	}
-
 	public virtual void Start()
 	{
 		GetComponent<AudioSource>().PlayOneShot(Audio[UnityEngine.Random.Range(0, Audio.Length)]);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

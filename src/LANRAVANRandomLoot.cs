@@ -7,8 +7,4 @@ public class LANRAVANRandomLoot : MonoBehaviour
 	public virtual void Start()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

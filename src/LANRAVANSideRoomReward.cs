@@ -10,10 +10,6 @@ public class LANRAVANSideRoomReward : MonoBehaviour
 	public GameObject[] Reward;
 	private GameObject II;
 
-	public LANRAVANSideRoomReward()
-	{
-	}
-
 	public virtual void Start()
 	{
 		Transform storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;

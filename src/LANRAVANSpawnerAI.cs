@@ -19,10 +19,6 @@ public class LANRAVANSpawnerAI : MonoBehaviour
 	public Vector3 SpawnPosition;
 	public GameObject Shadow;
 
-	public LANRAVANSpawnerAI()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;

@@ -12,10 +12,6 @@ public class LANRAVANTutZS : MonoBehaviour
 	private GameObject IO;
 	public GameObject[] Enemys;
 
-	public LANRAVANTutZS()
-	{
-	}
-
 	public virtual void Start()
 	{
 		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;

@@ -8,10 +8,6 @@ public class LANRAVANTutorialScreen : MonoBehaviour
 {
 	public Transform Target;
 
-	public LANRAVANTutorialScreen()
-	{
-	}
-
 	public virtual void Update()
 	{
 		transform.position = Target.transform.position;

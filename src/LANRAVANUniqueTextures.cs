@@ -10,10 +10,6 @@ public class LANRAVANUniqueTextures : MonoBehaviour
 {
 	public Texture[] Textures;
 
-	public LANRAVANUniqueTextures()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		// The wait moves the lookup to a later frame, after UniqueTextureID may have been set

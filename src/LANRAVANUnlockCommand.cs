@@ -52,10 +52,6 @@ public class LANRAVANUnlockCommand : MonoBehaviour
 
 	public AudioClip Audio;
 
-	public LANRAVANUnlockCommand()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (LANRAVANGeneralCommands.NumberOfFloorWeaponsUnlocked < 8)
@@ -211,9 +207,5 @@ public class LANRAVANUnlockCommand : MonoBehaviour
 	{
 		ButtonSelected = -1;
 		Button1Desc = string.Empty;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -20,10 +20,6 @@ public class LANRAVANUnlockEffect : MonoBehaviour
 
 	public GameObject RenderObject;
 
-	public LANRAVANUnlockEffect()
-	{
-	}
-
 	static LANRAVANUnlockEffect()
 	{
 	}
@@ -49,9 +45,5 @@ public class LANRAVANUnlockEffect : MonoBehaviour
 				RenderObject.GetComponent<Renderer>().material.mainTexture = BWTextures[LANRAVANGeneralCommands.NumberOfBasementWeaponsUnlocked - 1];
 			}
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

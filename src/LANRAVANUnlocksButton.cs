@@ -8,10 +8,6 @@ public class LANRAVANUnlocksButton : MonoBehaviour
 
 	public int ButtonNumber;
 
-	public LANRAVANUnlocksButton()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (ButtonType == 4)
@@ -88,9 +84,5 @@ public class LANRAVANUnlocksButton : MonoBehaviour
 				LANRAVANUnlockEffect.UnlockType = 0;
 			}
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -148,8 +148,4 @@ public class LANRAVANZomboAI : MonoBehaviour
 		yield return new WaitForSeconds(FrameSpeed);
 		AnimationReset = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -31,8 +31,4 @@ public class LagFree : MonoBehaviour
 			@object.active = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

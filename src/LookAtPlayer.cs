@@ -6,10 +6,6 @@ public class LookAtPlayer : MonoBehaviour
 {
 	private Transform target;
 
-	public LookAtPlayer()
-	{
-	}
-
 	public virtual void Start()
 	{
 		target = GameObject.FindWithTag("Player").transform;
@@ -18,9 +14,5 @@ public class LookAtPlayer : MonoBehaviour
 	public virtual void Update()
 	{
 		transform.LookAt(target);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

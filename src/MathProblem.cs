@@ -52,8 +52,4 @@ public class MathProblem : MonoBehaviour
 		MyNumber = CurrentYCoord - ConsecutiveBeforeYCoord;
 		NewEquation = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -4,17 +4,9 @@ using UnityEngine;
 [Serializable]
 public class MousePosition : MonoBehaviour
 {
-	public MousePosition()
-	{
-	}
-
 	public virtual void Update()
 	{
 		Ray ray = GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
 		Debug.DrawRay(ray.origin, ray.direction * 10, Color.yellow);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

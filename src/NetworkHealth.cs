@@ -63,8 +63,4 @@ public class NetworkHealth : MonoBehaviour
             useScript = false;
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -4,19 +4,11 @@ using UnityEngine;
 [Serializable]
 public class NewBehaviourScript : MonoBehaviour
 {
-	public NewBehaviourScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
 
 	public virtual void Update()
-	{
-	}
-
-	public virtual void Main()
 	{
 	}
 }

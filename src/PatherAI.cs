@@ -44,8 +44,4 @@ public class PatherAI : MonoBehaviour
 	{
 		CanSpawn = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -25,8 +25,4 @@ public class RespawnNetwork : MonoBehaviour
             }
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }

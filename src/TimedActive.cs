@@ -23,8 +23,4 @@ public class TimedActive : MonoBehaviour
 		if (DestroySelf)
 			Destroy(gameObject);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

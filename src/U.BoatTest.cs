@@ -248,8 +248,4 @@ public class UBoatTest : MonoBehaviour
 			SpawnedPoint.transform.position = position;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

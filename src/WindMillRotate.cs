@@ -15,8 +15,4 @@ public class WindMillRotate : MonoBehaviour
 	{
 		transform.Rotate(Vector3.forward * Time.deltaTime * Speed);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -31,8 +31,4 @@ public class fv : MonoBehaviour
 		yield return new WaitForSeconds(time);
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

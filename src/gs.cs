@@ -70,10 +70,6 @@ public class gs : MonoBehaviour
         }
     }
 
-    public virtual void Main()
-    {
-    }
-
     public Transform Tip;
     public bool ObjectInFrontOfTool;
     public bool Swinging;

@@ -4,8 +4,6 @@
 /// </summary>
 [System.Serializable]
 public class networkcam : UnityEngine.MonoBehaviour {
-    public networkcam() {
-    }
 
     public virtual void OnNetworkInstantiate(UnityEngine.NetworkMessageInfo msg) {
         // x and the repeated GetComponent calls all refer to this object's single Camera

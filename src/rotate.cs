@@ -15,8 +15,4 @@ public class Rotate : MonoBehaviour
 	{
 		transform.Rotate(Vector3.up * Time.deltaTime * Speed, Space.Self);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

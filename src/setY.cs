@@ -31,8 +31,4 @@ public class SetY : MonoBehaviour
 			transform.position = Point.position;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

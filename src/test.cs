@@ -49,8 +49,4 @@ public class test : MonoBehaviour
             }
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }
