@@ -132,7 +132,7 @@ public class LANRAVANShopCase : MonoBehaviour
 		}
 		// Looked up every frame, so Buy parents loot under whichever Storage-tagged object exists
 		// at that moment.
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 		if (IsArrows)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 1.25f))
@@ -416,7 +416,7 @@ public class LANRAVANShopCase : MonoBehaviour
 			ImageObject[0] = transform.Find("StoreID/ID1").gameObject;
 		}
 		ImageObject[1] = transform.Find("StoreID/ID0").gameObject;
-		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
+		Player = GameObject.FindWithTag("Player").transform;
 		// Rolls the first offer; Update reuses this index until a c+t reroll.
 		if (!ClothesStand)
 		{

@@ -28,7 +28,7 @@ public class LANRAVANShopDoor : MonoBehaviour
 	{
 		// Start resumes on a later frame after the 0.01 second wait, so the shop lookup runs after
 		// other objects have had a frame.
-		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
+		Player = GameObject.FindWithTag("Player").transform;
 		yield return new WaitForSeconds(0.01f);
 		if (EnterShop)
 		{

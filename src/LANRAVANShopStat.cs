@@ -13,7 +13,7 @@ public class LANRAVANShopStat : MonoBehaviour
 	public bool IsHeart;
 	public bool IsCurrentHeart;
 	public bool IsMana;
-	private global::UnityEngine.Transform Player;
+	private Transform Player;
 	/// <summary>
 	/// Never cleared, so each stand sells once.
 	/// </summary>
@@ -34,7 +34,7 @@ public class LANRAVANShopStat : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
+		Player = GameObject.FindWithTag("Player").transform;
 	}
 
 	public virtual void Update()

@@ -12,7 +12,7 @@ public class LANRAVANSideRoomReward : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Transform storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Transform storage = GameObject.FindWithTag("Storage").transform;
 		II = UnityEngine.Object.Instantiate(Reward[UnityEngine.Random.Range(0, Reward.Length)], transform.position, transform.rotation) as GameObject;
 		II.transform.parent = storage.transform;
 	}

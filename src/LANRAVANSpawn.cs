@@ -10,7 +10,7 @@ using UnityEngine;
 [System.Serializable]
 public class LANRAVANSpawn : MonoBehaviour
 {
-	private global::UnityEngine.Transform Player;
+	private Transform Player;
 	public GameObject[] Enemy;
 	/// <summary>
 	/// Exclusive upper bound for the roll; the default 2 gives 0 or 1, both under 2, so it always
@@ -38,18 +38,18 @@ public class LANRAVANSpawn : MonoBehaviour
 	{
 		transform.tag = "Enemy";
 		ChanceToSpawn = UnityEngine.Random.Range(0, ChanceToSpawn);
-		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Player = GameObject.FindWithTag("Player").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 	}
 
 	public virtual void OnAwake()
 	{
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 	}
 
 	public virtual void Update()
 	{
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 		if (ChanceToSpawn < 2)
 		{
 			if (!(Vector3.Distance(transform.position, Player.transform.position) >= 12))

@@ -21,14 +21,14 @@ public class LANRAVANSpawnerAI : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		Player = global::UnityEngine.GameObject.FindWithTag("Player").transform;
+		Player = GameObject.FindWithTag("Player").transform;
 		yield return new WaitForSeconds(2f);
 		Reset = true;
 	}
 
 	public virtual void Update()
 	{
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 		if (Reset)
 		{
 			// Cleared before starting the coroutine so each cycle runs only one ResetSpawn.

@@ -14,12 +14,12 @@ public class LANRAVANTutZS : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Storage = global::UnityEngine.GameObject.FindWithTag("Storage").transform;
+		Storage = GameObject.FindWithTag("Storage").transform;
 	}
 
 	public virtual void Update()
 	{
-		Enemys = global::UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
+		Enemys = GameObject.FindGameObjectsWithTag("Enemy");
 		if (Input.GetKeyDown("t"))
 		{
 			if (Enemys.Length < 6)
