@@ -184,7 +184,6 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 	{
 		HHOGUI.CanTakeDamage = true;
 		HHOGUI.TakenDamage = false;
-		return;
 	}
 	
 	public virtual  System.Collections.IEnumerator Reseterer()
@@ -196,7 +195,6 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 	public HHOGUI()
 	{
 		this.InvincTime = 1.75F;
-		return;
 	}
 	
 	public virtual  void Update()
@@ -486,7 +484,6 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 		{
 			HHOGUI.CurrentMana = HHOGUI.MaxMana * 2;
 		}
-		return;
 	}
 	
 	public virtual  System.Collections.IEnumerator Start()
@@ -1055,7 +1052,6 @@ public class HHOGUI : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 	
 	public virtual  System.Collections.IEnumerator CostumePickUp()
